@@ -11,6 +11,14 @@ namespace GalroTia.DataProvider
         private NsSemSDK.IIndexManager* m_index;
         private Indexer m_indexer;
 
+        protected virtual void DoDispose()
+        {
+            if (m_index == null)
+                return;
+            NsSemSDK.IIndexManager.Release(m_index);
+            m_index = null;
+        }
+
         /// <summary>
         /// Gets pointer to SDK object associated with index manager.
         /// </summary>

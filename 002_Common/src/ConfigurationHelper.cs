@@ -4,7 +4,7 @@ using System.IO;
 
 namespace Common {
     public static class ConfigurationHelper {
-        private static string GetAppFolder() {
+        public static string GetAppFolder() {
             var appFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
             appFolder = Path.Combine(appFolder, @"GalroTia\CategorizerDb");
             return appFolder;
