@@ -5,6 +5,7 @@ using System.Configuration.Install;
 using System.IO;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using Common;
 using InstallMsi_CustomAction;
 using ServerInterface;
@@ -36,8 +37,9 @@ namespace Tests
         {
             object received = null;
             ManualResetEvent done = new ManualResetEvent(false);
-            DelegatableObject callback = new DelegatableObject(AsyncOperationManager.CreateOperation(null),
-                args => { received = args; done.Set(); });
+            // Made on a pool thread, the operation posts to the pool, not to a form's thread.
+            AsyncOperation operation = Task.Run(() => AsyncOperationManager.CreateOperation(null)).Result;
+            DelegatableObject callback = new DelegatableObject(operation, args => { received = args; done.Set(); });
             EventArgs_Categorize_ItemError sent = new EventArgs_Categorize_ItemError(new FilePathInfo("a.txt"));
 
             callback.CallbackEvent_Categorize_ItemError(sent);

@@ -36,7 +36,8 @@ namespace NsSemSDK
     }
 
     /// <summary>
-    /// A database file, read when opened and written whole after every change.
+    /// A database file, read when opened and written whole after every change; a missing or empty
+    /// file is a new database.
     /// </summary>
     class Database
     {
@@ -52,7 +53,7 @@ namespace NsSemSDK
             path = path_;
             Guard(() =>
             {
-                if (File.Exists(path))
+                if (File.Exists(path) && new FileInfo(path).Length > 0)
                     using (FileStream stream = File.OpenRead(path))
                         rows = (Rows)new BinaryFormatter().Deserialize(stream);
                 else

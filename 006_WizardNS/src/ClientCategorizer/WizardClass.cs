@@ -8,7 +8,6 @@ using WizardNS.Logics;
 using System.Runtime.Remoting;
 using System.Net.Sockets;
 using WizardNS.Properties;
-using ClientServerCommon.Interfaces;
 
 namespace ClientCategorizer
 {

@@ -78,8 +78,6 @@ namespace WizardNS
             // 
             // WizardBase
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(542, 366);
             this.ControlBox = false;
             this.Controls.Add(this.groupBoxMain);

@@ -7,7 +7,6 @@ using WizardNS.Logics;
 using WizardNS.Properties;
 using System.Runtime.Remoting.Channels.Tcp;
 using Common;
-using Common.Controls;
 
 namespace WizardNS.Controls
 {
@@ -29,12 +28,12 @@ namespace WizardNS.Controls
         private bool IsNameDbValid()
         {
             string txt;
-            int pos;
+            int pos = 0;
 
 
             txt = this.m_nameDB.Text;
 
-            if (Common.gl.IsEscapeCharPresent(txt, out pos))
+            if (Common.FileLogger.IsEscapeCharPresent(txt, ref pos))
             {
                 string msg = string.Format("Symbol {{{0}}} is unvalid", txt[pos]);
                 // Найден недопустимый символ

@@ -6,7 +6,6 @@ using WizardNS.Logics;
 using WizardNS.Properties;
 using System.Runtime.Remoting.Channels.Tcp;
 using Common;
-using Common.Controls;
 
 namespace WizardNS.Controls
 {
