@@ -1,9 +1,12 @@
 // Stand-in for System.ServiceProcess.ServiceController off Windows, where Mono has no Service
 // Control Manager: the service counts as installed when ServerCategorizer.exe sits in the
-// program's folder and as running while the mono-service process that hosts it lives.
+// program's folder and as running while the mono-service process that hosts it lives and takes
+// connections on the port of its configuration (as on Windows, once its OnStart has run).
 using System;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
+using System.Net.Sockets;
 using System.ServiceProcess;
 using System.Threading;
 
@@ -30,8 +33,23 @@ public class ServiceController
             int pid;
             bool isRunning = File.Exists(LockFile)
                 && int.TryParse(File.ReadAllText(LockFile).Trim(), out pid)
-                && Directory.Exists("/proc/" + pid);
+                && Directory.Exists("/proc/" + pid)
+                && IsListening();
             return isRunning ? ServiceControllerStatus.Running : ServiceControllerStatus.Stopped;
+        }
+    }
+
+    private bool IsListening()
+    {
+        Configuration config = ConfigurationManager.OpenExeConfiguration(Path.Combine(folder, PROGRAM));
+        try
+        {
+            new TcpClient("127.0.0.1", int.Parse(config.AppSettings.Settings["PortTCP"].Value)).Close();
+            return true;
+        }
+        catch (SocketException)
+        {
+            return false;
         }
     }
 

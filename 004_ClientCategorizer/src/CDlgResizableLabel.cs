@@ -51,6 +51,31 @@ namespace ClientCategorizer
             //   * imoportant  * even if the linefeed was added in appropriate place.
             //   * important  * So it's not a perfect solution, but certainly a lucky one :)
             // (In CATEGORIZER we always have a minimum width, so it will grow with longest message text !!!)
+            FitLabelHeight(label);
+        }
+
+        /// <summary>
+        /// Mono's Label.PreferredHeight leaves out the lines that word wrap adds, so the label may
+        /// clip them: give the label and the form that height. (On Windows nothing changes.)
+        /// </summary>
+        private void FitLabelHeight(Label label)
+        {
+            int height = label.GetPreferredSize(new Size(label.MaximumSize.Width, 0)).Height;
+            if (height > label.Height)
+            {
+                MinimumSize = new Size(MinimumSize.Width, MinimumSize.Height + height - label.Height);
+                label.MinimumSize = new Size(0, height);
+            }
+        }
+
+        /// <summary>
+        /// Mono lets an AutoSize form shrink below its MinimumSize, which would pull the buttons
+        /// up over the text; keep MinimumSize as the floor, as Windows does.
+        /// </summary>
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            base.SetBoundsCore(x, y, System.Math.Max(width, MinimumSize.Width),
+                System.Math.Max(height, MinimumSize.Height), specified);
         }
 
         /// <summary>

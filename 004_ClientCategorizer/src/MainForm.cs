@@ -23,6 +23,7 @@ using WaitControlNS;
 using WizardNS.Logics;
 using ClientCategorizer.LoggerNs;
 using System.ServiceProcess;
+using ServerCategorizer;
 
 namespace ClientCategorizer
 {
