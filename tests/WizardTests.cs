@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using ClientCategorizer;
 using WizardNS;
@@ -13,111 +11,59 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Drives the real wizard pages: WizardClass.Start() runs on its own UI thread, and a timer
-    /// on that thread acts on each page (or message box) as it comes up, in script order.
+    /// Drives the real wizard pages through WizardClass, page by page.
     /// </summary>
     [Collection("WinForms")]
     public class WizardTests
     {
-        class Step
-        {
-            public Type Page;
-            public Action<Form> Act;
-            public Step(Type page, Action<Form> act) { Page = page; Act = act; }
-        }
-
-        // Mono's MessageBox window; its text is the private field msgbox_text.
-        static readonly Type MsgBox = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic);
         static readonly string DocA = "/tmp/wizard-model-a.txt";
         static readonly string DocB = "/tmp/wizard-model-b.txt";
 
-        List<string> messages = new List<string>();
+        readonly Ui ui = new Ui();
         bool finished;
 
-        WizardEventArgs Run(TYPE_WIZARD type, params Step[] script)
+        WizardEventArgs Run(TYPE_WIZARD type, params Ui.Step[] script)
         {
             WizardEventArgs result = null;
-            Exception error = null;
-            Queue<Step> queue = new Queue<Step>(script);
-            Thread thread = new Thread(() =>
+            ui.Run(() =>
             {
-                try
-                {
-                    WizardClass wizard = new WizardClass(type, true, name => name == "Existing");
-                    wizard.WizardFinish += e => { result = e; finished = true; };
-                    wizard.WizardCancel += e => { result = e; };
-                    using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
-                    {
-                        timer.Interval = 100;
-                        timer.Tick += (s, e) =>
-                        {
-                            Form top = Application.OpenForms.Cast<Form>().LastOrDefault(
-                                f => f.Visible && (f is WizardBase || f.GetType() == MsgBox));
-                            if (top == null || queue.Count == 0 || !queue.Peek().Page.IsInstanceOfType(top)) return;
-                            Step step = queue.Dequeue();
-                            // Acted on outside Tick: a click may open a modal message box.
-                            top.BeginInvoke((MethodInvoker)(() => step.Act(top)));
-                        };
-                        timer.Start();
-                        wizard.Start();
-                    }
-                }
-                catch (Exception ex) { error = ex; }
-            });
-            thread.IsBackground = true;
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromSeconds(60)), "the wizard did not end; next step: " +
-                (queue.Count > 0 ? queue.Peek().Page.Name : "none"));
-            Assert.Null(error);
-            Assert.Empty(queue);
+                WizardClass wizard = new WizardClass(type, true, name => name == "Existing");
+                wizard.WizardFinish += e => { result = e; finished = true; };
+                wizard.WizardCancel += e => { result = e; };
+                wizard.Start();
+            }, script);
             return result;
         }
 
-        static T Find<T>(Form page, string name) where T : Control
-        {
-            return (T)page.Controls.Find(name, true).Single();
-        }
-
         // As a user does: type into the box, then leave it for Next (the binding writes on leave).
-        static Step EnterProjectName(string name)
+        static Ui.Step EnterProjectName(string name)
         {
-            return new Step(typeof(WizardStep02), page =>
+            return Ui.On<WizardStep02>(page =>
             {
-                TextBox box = Find<TextBox>(page, "m_nameDB");
+                TextBox box = Ui.Find<TextBox>(page, "m_nameDB");
                 box.Focus();
                 box.Text = name;
-                WizardBase wizard = (WizardBase)page;
-                wizard.NextNavigationButton.Focus();
-                wizard.NextNavigationButton.PerformClick();
+                page.NextNavigationButton.Focus();
+                page.NextNavigationButton.PerformClick();
             });
         }
 
-        Step CloseMessage()
-        {
-            return new Step(MsgBox, box =>
-            {
-                messages.Add((string)MsgBox.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                box.Close();
-            });
-        }
-
-        static Step[] OneCategory()
+        static Ui.Step[] OneCategory()
         {
             return new[]
             {
-                new Step(typeof(WizardStep03), page =>
+                Ui.On<WizardStep03>(page =>
                 {
-                    Find<TextBox>(page, "m_nameCategory").Text = "Football";
-                    Find<TextBox>(page, "m_description").Text = "Matches and clubs";
-                    ((WizardBase)page).NextNavigationButton.PerformClick();
+                    Ui.Find<TextBox>(page, "m_nameCategory").Text = "Football";
+                    Ui.Find<TextBox>(page, "m_description").Text = "Matches and clubs";
+                    page.NextNavigationButton.PerformClick();
                 }),
-                new Step(typeof(WizardStep04), page =>
+                Ui.On<WizardStep04>(page =>
                 {
-                    ((WizardStep04)page).AddFiles(new[] { DocA, DocB });
-                    ((WizardBase)page).NextNavigationButton.PerformClick();
+                    page.AddFiles(new[] { DocA, DocB });
+                    page.NextNavigationButton.PerformClick();
                 }),
-                new Step(typeof(WizardStep05), page => ((WizardBase)page).FinishNavigationButton.PerformClick()),
+                Ui.On<WizardStep05>(page => page.FinishNavigationButton.PerformClick()),
             };
         }
 
@@ -138,16 +84,16 @@ namespace Tests
             bool cancelLabelled = false;
             WizardEventArgs e = Run(TYPE_WIZARD.TW_ADDDB,
                 EnterProjectName(string.Concat(Enumerable.Repeat(name, repeat))),
-                CloseMessage(),
-                new Step(typeof(WizardStep02), page =>
+                ui.Message(),
+                Ui.On<WizardStep02>(page =>
                 {
                     // Still step 2; in add-project mode Back is the Cancel button.
-                    Button back = ((WizardBase)page).BackNavigationButton;
+                    Button back = page.BackNavigationButton;
                     cancelLabelled = back.Visible && back.Text == "Cancel";
                     back.PerformClick();
                 }));
 
-            Assert.Contains(expected, Assert.Single(messages));
+            Assert.Contains(expected, Assert.Single(ui.Messages));
             Assert.True(cancelLabelled);
             Assert.False(finished);
             Assert.NotNull(e);
@@ -157,12 +103,12 @@ namespace Tests
         [Fact]
         public void AddProject_FinishCarriesNameAndCategory()
         {
-            List<Step> script = new List<Step> { EnterProjectName("Sport news") };
+            List<Ui.Step> script = new List<Ui.Step> { EnterProjectName("Sport news") };
             script.AddRange(OneCategory());
             WizardEventArgs e = Run(TYPE_WIZARD.COMMON, script.ToArray());
 
             Assert.True(finished);
-            Assert.Empty(messages);
+            Assert.Empty(ui.Messages);
             Assert.Equal(TYPE_WIZARD.TW_ADDDB, e.TypeWizard);
             Assert.Equal("Sport news", e.nameDatabase);
             AssertCategory(e);
@@ -171,12 +117,12 @@ namespace Tests
         [Fact]
         public void FirstRun_StartsOnWelcomePage_AndKeepsShowChoice()
         {
-            List<Step> script = new List<Step>
+            List<Ui.Step> script = new List<Ui.Step>
             {
-                new Step(typeof(WizardStep01), page =>
+                Ui.On<WizardStep01>(page =>
                 {
-                    Find<CheckBox>(page, "m_showWizard").Checked = false;
-                    ((WizardBase)page).NextNavigationButton.PerformClick();
+                    Ui.Find<CheckBox>(page, "m_showWizard").Checked = false;
+                    page.NextNavigationButton.PerformClick();
                 }),
                 EnterProjectName("First project"),
             };

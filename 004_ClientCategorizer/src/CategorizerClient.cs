@@ -706,7 +706,7 @@ namespace ClientCategorizer
 
         public bool UpdateCategory(ICategory category)
         {
-            try { return serverRemote.UpdateCategory(category); }
+            try { return serverRemote.UpdateCategory(((CCategory)category).GetServerPart()); }
             catch (RemotingException)
             {
                 throw;
