@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -67,15 +68,35 @@ namespace Tests
             return (T)parent.Controls.Find(name, true).Single();
         }
 
+        // One UI thread for every run: Mono's Windows Forms posts events to the first thread that
+        // showed a window, so later runs must use that thread too.
+        static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+        static Control anchor;
+
+        static Ui()
+        {
+            Thread thread = new Thread(() =>
+            {
+                anchor = new Control();
+                anchor.CreateControl();
+                foreach (Action action in work.GetConsumingEnumerable())
+                    action();
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
         /// <summary>
-        /// Runs start on a UI thread until it returns, acting on the topmost window each time it
+        /// Runs start on the UI thread until it returns, acting on the topmost window each time it
         /// fits the next step; every step must have been taken.
         /// </summary>
         public void Run(Action start, params Step[] script)
         {
             Exception error = null;
+            ManualResetEvent ended = new ManualResetEvent(false);
             Queue<Step> queue = new Queue<Step>(script);
-            Thread thread = new Thread(() =>
+            work.Add(() =>
             {
                 try
                 {
@@ -88,11 +109,12 @@ namespace Tests
                             if (top == null || queue.Count == 0 || !queue.Peek().When(top))
                                 return;
                             Step step = queue.Dequeue();
-                            // Acted on outside Tick: an action may open a modal window.
+                            // Acted on outside Tick, as the message loop would: an action may open a
+                            // modal window, and what it throws goes to the program's handler.
                             top.BeginInvoke((MethodInvoker)(() =>
                             {
                                 try { step.Act(top); }
-                                catch (Exception ex) { error = error ?? ex; Application.ExitThread(); }
+                                catch (Exception ex) { Application.OnThreadException(ex); }
                             }));
                         };
                         timer.Start();
@@ -101,15 +123,22 @@ namespace Tests
                 }
                 catch (Exception ex)
                 {
-                    error = error ?? ex;
+                    error = ex;
                 }
+                ended.Set();
             });
-            thread.IsBackground = true;
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            bool ended = thread.Join(TimeSpan.FromSeconds(90));
+            bool isEnded = ended.WaitOne(TimeSpan.FromSeconds(60));
+            if (!isEnded)
+            {
+                anchor.BeginInvoke((MethodInvoker)(() =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                        form.Dispose();
+                }));
+                ended.WaitOne(TimeSpan.FromSeconds(10));
+            }
             Assert.Null(error);
-            Assert.True(ended, "the window did not close; steps left: " + queue.Count + "; messages: " + string.Join(" | ", Messages));
+            Assert.True(isEnded, "the window did not close; steps left: " + queue.Count + "; messages: " + string.Join(" | ", Messages));
             Assert.Empty(queue);
         }
     }

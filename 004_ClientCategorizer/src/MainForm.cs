@@ -2306,7 +2306,7 @@ namespace ClientCategorizer
                 indicatorBkgr.Close();
                 indicatorBkgr = null;
             }
-            foreach (Form form in Application.OpenForms)
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (form != this)
                 {

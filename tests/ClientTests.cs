@@ -1,0 +1,349 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Channels;
+using System.Windows.Forms;
+using ClientCategorizer;
+using ClientCategorizer.Properties;
+using GalroTia.DataProvider;
+using GalroTia.Renlatec;
+using ServerInterface;
+using WizardNS.Controls;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The program as a user runs it: Program.Main with the service it starts, driven window by
+    /// window.
+    /// </summary>
+    [Collection("Service")]
+    public partial class ClientTests
+    {
+        private readonly ServiceFixture fixture;
+        private readonly Ui ui = new Ui();
+        private readonly string project = "P" + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        public ClientTests(ServiceFixture fixture_)
+        {
+            fixture = fixture_;
+            Settings settings = Settings.Default;
+            settings.isUseWizard = false;
+            settings.isLoadLatestProject = true;
+            settings.nameLatestProject = project;
+            settings.isDlg_ProjectSelect = settings.isDlg_DeleteProject = settings.isDlg_ProjectNew = true;
+            settings.isDlg_ResultsClear = settings.isDlg_Exit = true;
+            settings.Threshold = 50;
+            Seed(project, new[] { "Sport", Sport() });
+        }
+
+        private void Run(params Ui.Step[] script)
+        {
+            // The program registers its own channel and error handler.
+            foreach (IChannel channel in ChannelServices.RegisteredChannels)
+                ChannelServices.UnregisterChannel(channel);
+            typeof(Application).GetField("ThreadException", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            ui.Run(() => typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null), script);
+        }
+
+        private static bool IsReady(MainForm form)
+        {
+            bool waiting = (bool)typeof(MainForm).GetField("_waitControlIsActive", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            return !waiting && gl.server.IsConnected;
+        }
+
+        /// <summary>
+        /// The main window once the service is connected and the SDK loaded.
+        /// </summary>
+        private static Ui.Step Ready(Action<MainForm> act)
+        {
+            return Ui.On<MainForm>(IsReady, act);
+        }
+
+        private static Ui.Step Ready(Func<MainForm, bool> when, Action<MainForm> act)
+        {
+            return Ui.On<MainForm>(form => IsReady(form) && when(form), act);
+        }
+
+        private static void Click(Form form, string item)
+        {
+            object control = Ui.Field(form, item);
+            if (control is ToolStripItem)
+                ((ToolStripItem)control).PerformClick();
+            else
+                ((Button)control).PerformClick();
+        }
+
+        private static T Part<T>(MainForm form, string name)
+        {
+            return (T)Ui.Field(form, name);
+        }
+
+        private Ui.Step Trial()
+        {
+            return ui.Message();
+        }
+
+        /// <summary>
+        /// A project of this test, written through the data provider into the service's database
+        /// folder, with categories and their model documents.
+        /// </summary>
+        private void Seed(string name, params string[][] categories)
+        {
+            string folder = Path.Combine(Environment.GetEnvironmentVariable("XDG_DATA_HOME"), "GalroTia", "CategorizerDb");
+            Directory.CreateDirectory(folder);
+            using (ProjectManager projects = new ProjectManager("FBCategoryDriver", Path.Combine(folder, "projects.fdb")))
+            using (LDB ldb = new LDB(Path.Combine(ServiceFixture.Bin, "ldb"), Path.Combine(ServiceFixture.Bin, "plugins"), ELDBLoadFlags.FLAG8_LOAD_ALL))
+            {
+                Project seeded = new Project { Name = name, Path = folder };
+                projects.AddProject(seeded);
+                using (CategoryManager manager = projects.CreateFBCategoryManager(ldb, seeded))
+                    foreach (string[] category in categories)
+                    {
+                        Category added = new Category { Name = category[0] };
+                        manager.AddCategory(added);
+                        foreach (string document in category.Skip(1))
+                            manager.AddModelDocument(new IndexDocumentInfo { Path = document }, added.CategoryID);
+                    }
+            }
+        }
+
+        private string Sport(string name = "match.txt")
+        {
+            return fixture.Text(name, "The team scored a late goal and won the football match.");
+        }
+
+        private string Art(string name = "gallery.txt")
+        {
+            return fixture.Text(name, "The painter showed oil paintings in the city gallery.");
+        }
+
+        [Fact]
+        public void StartStartsTheServiceTellsTheTrialAndOffersRegistration()
+        {
+            ServiceFixture.StopService();
+            Run(Trial(),
+                Ready(form => Part<ToolStripMenuItem>(form, "menuHelp").DropDownItems["menuRegister"].PerformClick()),
+                Ui.On<CDlgEnterKey>(dialog =>
+                {
+                    dialog.UserName = "Alice";
+                    dialog.Key = "ABCD-1234";
+                    Click(dialog, "buttonOK");
+                }),
+                ui.Message(),
+                Ready(form => form.Close()));
+
+            Assert.Equal(new[] { "The trial period expired.", "The registration key is not valid." }, ui.Messages);
+        }
+
+        [Fact]
+        public void ProtectionLetsAnExpiredTrialRunButNotMoreCopiesThanAllowed()
+        {
+            bool[] mayRun = new bool[3];
+            ui.Run(() =>
+            {
+                mayRun[0] = Protection.IsAppMayRun(new ProtectionInfo());
+                mayRun[1] = Protection.IsAppMayRun(new ProtectionInfo { isExpired = true });
+                mayRun[2] = Protection.IsAppMayRun(new ProtectionInfo { isAnotherCopy = true, copiesAllowed = 1, copiesRunning = 2 });
+            }, ui.Message(), ui.Message());
+
+            Assert.Equal(new[] { true, true, false }, mayRun);
+            Assert.Equal(new[] { "The trial period expired.", "Renlatec Categorizer runs 2 copies, but the licence allows 1." }, ui.Messages);
+        }
+
+        private static void MenuClick(MainForm form, string menu, string item)
+        {
+            ToolStripMenuItem top = Part<ToolStripMenuItem>(form, "menuTopProject");
+            top.ShowDropDown();
+            ToolStripItem found = Part<ToolStripMenuItem>(form, menu).DropDownItems.Cast<ToolStripItem>().Single(entry => entry.Text == item);
+            top.HideDropDown();
+            found.PerformClick();
+        }
+
+        private static string ProjectShown(MainForm form)
+        {
+            return Part<ToolStripStatusLabel>(form, "labelProject").Text;
+        }
+
+        private static TreeViewEff Tree(MainForm form)
+        {
+            return Part<TreeViewEff>(form, "ViewCategory");
+        }
+
+        private static CViewResults Results(MainForm form)
+        {
+            return Part<CViewResults>(form, "ViewResults");
+        }
+
+        private static Ui.Step Answer(string title, string button, bool noMoreAsking = false)
+        {
+            return Ui.On<DlgMessageWithCheckbox>(dialog => dialog.Title == title, dialog =>
+            {
+                dialog.isChecked = noMoreAsking;
+                Ui.Find<Button>(dialog, button).PerformClick();
+            });
+        }
+
+        [Fact]
+        public void WithoutTheWizardTheProjectIsChosenOrTheLatestOpens()
+        {
+            Settings.Default.isLoadLatestProject = false;
+            Run(Trial(),
+                Ui.On<CDlgProjectSelect>(dialog =>
+                {
+                    ListBox list = Ui.Find<ListBox>(dialog, "listBoxProjects");
+                    list.SelectedIndex = list.Items.Cast<object>().ToList().FindIndex(item => item.ToString() == project);
+                    dialog.IsLoadProject = true;
+                    Click(dialog, "buttonOK");
+                }),
+                Ready(form => ProjectShown(form) == project, form => form.Close()));
+            Assert.True(Settings.Default.isLoadLatestProject);
+
+            Run(Trial(),
+                Ready(form => ProjectShown(form) == project && Tree(form).Nodes.Count == 1, form => form.Close()));
+        }
+
+        [Fact]
+        public void FirstRunWizardCreatesTheProjectWithItsCategoryAndModelDocuments()
+        {
+            string created = project + "W";
+            Settings.Default.isUseWizard = true;
+            Run(Trial(),
+                Ui.On<WizardStep01>(page => page.NextNavigationButton.PerformClick()),
+                Ui.On<WizardStep02>(page =>
+                {
+                    TextBox name = Ui.Find<TextBox>(page, "m_nameDB");
+                    name.Focus();
+                    name.Text = created;
+                    page.NextNavigationButton.Focus();
+                    page.NextNavigationButton.PerformClick();
+                }),
+                Ui.On<WizardStep03>(page =>
+                {
+                    Ui.Find<TextBox>(page, "m_nameCategory").Text = "Sport";
+                    page.NextNavigationButton.PerformClick();
+                }),
+                Ui.On<WizardStep04>(page =>
+                {
+                    page.AddFiles(new[] { Sport("final.txt"), Sport("cup.txt") });
+                    page.NextNavigationButton.PerformClick();
+                }),
+                Ui.On<WizardStep05>(page => page.FinishNavigationButton.PerformClick()),
+                Ready(form => Tree(form).Nodes.Count == 1 && Tree(form).Nodes[0].Nodes.Count == 2, form => form.Close()));
+
+            Assert.Equal(created, Settings.Default.nameLatestProject);
+            Assert.Equal(new[] { "final.txt", "cup.txt" }, gl.server.ReadColModelDoc(gl.server.ReadColCategoryClient().Single().ident).Select(doc => doc.name));
+        }
+
+        [Fact]
+        public void ProjectMenuSelectsDeletesAndAddsAskingBeforeResultsAreLost()
+        {
+            string other = project + "B", added = project + "C";
+            Seed(other, new[] { "Art", Art() });
+            Run(Trial(),
+                Ready(form => ProjectShown(form) == project, form =>
+                {
+                    Results(form).AddFileInQueue(Sport("result.txt"));
+                    MenuClick(form, "menuProjectSelect", other);
+                }),
+                Answer("Select Project", "buttonYes", true),
+                Ready(form => ProjectShown(form) == other, form =>
+                {
+                    Results(form).AddFileInQueue(Sport("result.txt"));
+                    MenuClick(form, "menuProjectDelete", other);
+                }),
+                ui.Message("Yes"),
+                Answer("Delete Project", "buttonYes"),
+                Ready(form => ProjectShown(form) == "<none>", form => Click(form, "toolbarProjectAdd")),
+                Ui.On<WizardStep02>(page =>
+                {
+                    TextBox name = Ui.Find<TextBox>(page, "m_nameDB");
+                    name.Focus();
+                    name.Text = added;
+                    page.NextNavigationButton.Focus();
+                    page.NextNavigationButton.PerformClick();
+                }),
+                Ui.On<WizardStep03>(page =>
+                {
+                    Ui.Find<TextBox>(page, "m_nameCategory").Text = "Art";
+                    page.NextNavigationButton.PerformClick();
+                }),
+                Ui.On<WizardStep04>(page =>
+                {
+                    page.AddFiles(new[] { Art() });
+                    page.NextNavigationButton.PerformClick();
+                }),
+                Ui.On<WizardStep05>(page => page.FinishNavigationButton.PerformClick()),
+                Ready(form => ProjectShown(form) == added && Tree(form).Nodes.Count == 1, form => form.Close()));
+
+            Assert.False(Settings.Default.isDlg_ProjectSelect);
+            Assert.True(Settings.Default.isDlg_DeleteProject);
+            Assert.Contains(other, ui.Messages[1]);
+            Assert.Null(gl.server.GetProject(other));
+            Assert.NotNull(gl.server.GetProject(project));
+        }
+
+        [Fact]
+        public void SettingsKeepTheThresholdAndAboutTellsTheConnection()
+        {
+            string about = null;
+            Run(Trial(),
+                Ready(form => Click(form, "menuSettings")),
+                Ui.On<DlgSettings>(dialog =>
+                {
+                    dialog.Threshold = 70;
+                    Click(dialog, "buttonOK");
+                }),
+                Ready(form => Click(form, "aboutToolStripMenuItem")),
+                Ui.On<About>(dialog =>
+                {
+                    about = Ui.Find<Label>(dialog, "labelService").Text;
+                    Click(dialog, "buttonOK");
+                }),
+                Ready(form => Click(form, "menuExit")));
+
+            Assert.Equal(70, Settings.Default.Threshold);
+            Assert.Equal("The Renlatec Categorizer service is connected.", about);
+        }
+
+        [Fact]
+        public void LostServiceIsToldAndReconnected()
+        {
+            Run(Trial(),
+                Ready(form => ProjectShown(form) == project, form =>
+                {
+                    ServiceFixture.StopService();
+                    Click(form, "toolbarCategoryAdd");
+                }),
+                Ui.On<ClientCategorizer.InputForms.CategoryInputForm>(dialog =>
+                {
+                    dialog.NameCateg = "Art";
+                    Click(dialog, "buttonOK");
+                }),
+                Ui.On<CDlgConnectionLost>(dialog => Click(dialog, "buttonReconnect")),
+                Trial(),
+                ui.Message(),
+                Ready(form => ProjectShown(form) == project && Tree(form).Nodes.Count == 1, form => form.Close()));
+
+            Assert.Equal("The connection to the service is restored.", ui.Messages.Last());
+        }
+
+        [Fact]
+        public void WithoutTheServiceInstalledTheProgramEnds()
+        {
+            string service = Path.Combine(ServiceFixture.Bin, "ServerCategorizer.exe");
+            File.Move(service, service + ".away");
+            try
+            {
+                Run(ui.Message());
+            }
+            finally
+            {
+                File.Move(service + ".away", service);
+            }
+            Assert.Equal(Resources.msgServiceNotInstalled, ui.Messages.Single());
+        }
+    }
+}
