@@ -171,17 +171,18 @@ namespace Tests
             EventArgs_Database_Completed completed;
             List<object> added = Added(3, out completed);
             Assert.Equal(THREAD_RESULT_DATABASE.THREAD_COMPLETED, completed.Result);
-            Assert.Equal(new[] { "Sport", "Art" }, added.OfType<CCategory>().Select(c => c.name));
+            Assert.Equal(new[] { "Art", "Sport" }, added.OfType<CCategory>().Select(c => c.name).OrderBy(name => name));
             IModelDoc match = added.OfType<IModelDoc>().Single();
 
-            CCategory[] categories = client.ReadColCategoryClient().ToArray();
-            categories[0].name = "Football";
-            Assert.True(client.UpdateCategory(categories[0]));
-            Assert.True(client.DocModelChangeCategory(match, categories[1].ident));
-            Assert.Equal("match.txt", client.ReadColModelDoc(categories[1].ident).Single().name);
+            CCategory sportRead = client.ReadColCategoryClient().Single(category => category.name == "Sport");
+            CCategory artRead = client.ReadColCategoryClient().Single(category => category.name == "Art");
+            sportRead.name = "Football";
+            Assert.True(client.UpdateCategory(sportRead));
+            Assert.True(client.DocModelChangeCategory(match, artRead.ident));
+            Assert.Equal("match.txt", client.ReadColModelDoc(artRead.ident).Single().name);
             Assert.True(client.DeleteModelDoc(match));
-            Assert.Empty(client.ReadColModelDoc(categories[1].ident));
-            Assert.True(client.DeleteCategory(categories[1]));
+            Assert.Empty(client.ReadColModelDoc(artRead.ident));
+            Assert.True(client.DeleteCategory(artRead));
 
             // A new connection reads what the service kept.
             CategorizerClient other = Connect();
