@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -344,6 +345,258 @@ namespace Tests
                 File.Move(service + ".away", service);
             }
             Assert.Equal(Resources.msgServiceNotInstalled, ui.Messages.Single());
+        }
+
+        /// <summary>
+        /// Chooses files in the open-file dialog as a user types them.
+        /// </summary>
+        private static Ui.Step ChooseFiles(params string[] paths)
+        {
+            return Ui.On<Form>(dialog => dialog.GetType().Name == "DialogForm" && Descendants(dialog).OfType<ComboBox>().Any(), dialog =>
+            {
+                ComboBox name = Descendants(dialog).OfType<ComboBox>().First(box => box.DropDownStyle == ComboBoxStyle.DropDown && box.GetType() == typeof(ComboBox));
+                name.Text = string.Join(" ", paths.Select(path => "\"" + path + "\""));
+                Descendants(dialog).OfType<Button>().First(button => button.Text == "Open").PerformClick();
+            });
+        }
+
+        private static IEnumerable<Control> Descendants(Control parent)
+        {
+            foreach (Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in Descendants(child))
+                    yield return grandChild;
+            }
+        }
+
+        [Fact]
+        public void CategorizingLeavesOutOtherTypesAndDuplicatesAndEndsAtTheLicenceCheck()
+        {
+            string[] many = Enumerable.Range(0, 300).Select(i => "/tmp/many" + i + ".txt").ToArray();
+            string known = Sport("known.txt"), news = Sport("news.txt");
+            string[] queued = null;
+            Ui.Step licence = ui.Message("Yes");
+            Run(Trial(),
+                Ready(form => Invoke(form, "DragDropViewResults", Drop(many))),
+                ui.Message(),
+                Ready(form =>
+                {
+                    Results(form).AddFileInQueue(known);
+                    Click(form, "toolbarCategorize");
+                }),
+                ChooseFiles(known, news, fixture.Text("table.csv", "goal")),
+                Ui.On<CDlgFileDuplicate>(dialog => Click(dialog, "buttonSkip")),
+                new Ui.Step
+                {
+                    When = licence.When,
+                    Act = box =>
+                    {
+                        queued = Results(Program.pMainFrm).Items.Cast<ListViewItem>().Select(item => item.ToolTipText).ToArray();
+                        licence.Act(box);
+                    }
+                },
+                Ui.On<CDlgEnterKey>(dialog =>
+                {
+                    dialog.UserName = "Alice";
+                    dialog.Key = "ABCD-1234";
+                    Click(dialog, "buttonOK");
+                }),
+                ui.Message());
+
+            // The refused key closed the program.
+            Assert.Equal(new[] { "No more than 300 documents can be categorized at a time.",
+                "The trial period expired. Limited search(no more than 200 files).\nDo you want to enter a registration key?" },
+                ui.Messages.Skip(1).Take(2));
+            Assert.Equal(new[] { known, news }, queued);
+        }
+
+        private static Ui.Step NameCategory(string name)
+        {
+            return Ui.On<ClientCategorizer.InputForms.CategoryInputForm>(dialog =>
+            {
+                dialog.NameCateg = name;
+                Click(dialog, "buttonOK");
+            });
+        }
+
+        private static TreeNode Node(MainForm form, string text)
+        {
+            return Tree(form).Nodes.Cast<TreeNode>().SelectMany(node => new[] { node }.Concat(node.Nodes.Cast<TreeNode>()))
+                .FirstOrDefault(node => node.Text == text);
+        }
+
+        [Fact]
+        public void CategoriesAreAddedWithANewNameEditedAndDeletedUpToThirty()
+        {
+            Run(Trial(),
+                Ready(form => Click(form, "toolbarCategoryAdd")),
+                NameCategory(" "),
+                ui.Message(),
+                NameCategory("sport"),
+                ui.Message(),
+                NameCategory("Art"),
+                Ready(form => Node(form, "Art") != null, form =>
+                {
+                    Tree(form).SelectedNode = Node(form, "Art");
+                    Click(form, "toolbarCategoryEdit");
+                }),
+                NameCategory("Painting"),
+                Ready(form => Node(form, "Painting") != null, form =>
+                {
+                    Tree(form).SelectedNode = Node(form, "Painting");
+                    Click(form, "toolbarCategoryDelete");
+                }),
+                ui.Message("Yes"),
+                Ready(form => Tree(form).Nodes.Count == 1, form => form.Close()));
+            Assert.Equal(new[] { "Please enter the name of the category.", Resources.msgCategoryNameDuplicate, "Do you want to remove the category 'Painting' with its model documents?" },
+                ui.Messages.Skip(1));
+
+            Settings.Default.nameLatestProject = project + "L";
+            Seed(project + "L", Enumerable.Range(0, 30).Select(i => new[] { "C" + i }).ToArray());
+            Run(Trial(),
+                Ready(form => Click(form, "toolbarCategoryAdd")),
+                ui.Message(),
+                Ready(form => form.Close()));
+            Assert.Equal("A project can hold no more than 30 categories.", ui.Messages.Last());
+        }
+
+        [Fact]
+        public void ModelDocumentsAreAddedThroughTheDialogByDroppingAndByDraggingResults()
+        {
+            string result = Sport("result.txt");
+            Run(Trial(),
+                Ready(form =>
+                {
+                    Tree(form).SelectedNode = Node(form, "Sport");
+                    Click(form, "toolbarModelDocAdd");
+                }),
+                ChooseFiles(Sport("a.txt"), fixture.Text("b.csv", "goal"), Sport("c.txt")),
+                ui.Message("Yes"),
+                Ready(form => Node(form, "c.txt") != null && Part<ToolStripButton>(form, "toolbarModelDocAdd").Enabled, form =>
+                {
+                    Tree(form).SelectedNode = Node(form, "Sport");
+                    Invoke(form, "DragDropViewCategory", Drop(new[] { Sport("dropped.txt") }));
+                }),
+                Ready(form => Node(form, "dropped.txt") != null && Part<ToolStripButton>(form, "toolbarModelDocAdd").Enabled, form =>
+                {
+                    Results(form).AddFileInQueue(result);
+                    Tree(form).SelectedNode = Node(form, "Sport");
+                    Invoke(form, "DragDropViewCategory", Drop(new CDataDragList(Results(form).GetColFiles())));
+                }),
+                Ready(form => Node(form, "result.txt") != null && Part<ToolStripButton>(form, "toolbarModelDocAdd").Enabled, form =>
+                {
+                    Tree(form).SelectedNode = Node(form, "a.txt");
+                    Click(form, "toolbarModelDocDelete");
+                }),
+                ui.Message("Yes"),
+                Ready(form => Node(form, "a.txt") == null, form => form.Close()),
+                Answer("Exit SolreDor", "buttonYes"));
+
+            Assert.Equal("The application can't add the following document to the category\nb.csv\nDo you want to proceed adding the rest of documents?", ui.Messages[1]);
+            Assert.Equal(new[] { "match.txt", "c.txt", "dropped.txt", "result.txt" },
+                gl.server.ReadColModelDoc(gl.server.ReadColCategoryClient().Single().ident).Select(doc => doc.name));
+        }
+
+        private static Ui.Step ChooseFolder()
+        {
+            return Ui.On<Form>(dialog => Descendants(dialog).OfType<TreeView>().Any(),
+                dialog => Descendants(dialog).OfType<Button>().First(button => button.Text == "OK").PerformClick());
+        }
+
+        /// <summary>
+        /// Shows results as the service's categorizing thread computed them from the files,
+        /// behind the licence check, and copies them into a folder.
+        /// </summary>
+        private static void ShowResults(MainForm form, List<FileCategorizedInfo> categorized)
+        {
+            Results(form).ColumnsCreate(gl.server.ReadColCategoryClient());
+            foreach (FileCategorizedInfo info in categorized)
+                Results(form).AddFileInQueue(info.infoFile.Path);
+            MethodInfo onCategorized = typeof(MainForm).GetMethod("ServerEvent_Categorize_ItemCategorized", BindingFlags.Instance | BindingFlags.NonPublic);
+            foreach (FileCategorizedInfo info in categorized)
+                onCategorized.Invoke(form, new object[] { new EventArgs_Categorize_ItemCategorized(info) });
+            typeof(MainForm).GetMethod("ServerEvent_Categorize_Completed", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(form, new object[] { new EventArgs_Categorize_Completed(THREAD_RESULT_CATEGORIZING.THREAD_COMPLETED, null) });
+        }
+
+        private static void CopyTo(MainForm form, string folder, string button)
+        {
+            Part<FolderBrowserDialog>(form, "folderBrowserDialog").SelectedPath = folder;
+            Click(form, button);
+        }
+
+        [Fact]
+        public void ResultsAreGroupedCopiedMovedClearedAndRecategorized()
+        {
+            Directory.SetCurrentDirectory(ServiceFixture.Bin);
+            BlockingCollection<object> events = new BlockingCollection<object>();
+            EventArgs_Base init;
+            ICategorizerInterface server = InProcess.Server(events, out init);
+            server.ReadColProject();
+            Assert.True(server.ProjectOpen(server.ReadColProject().Single(p => p.name == project)));
+            string copy = Sport("copy.txt"), bread = fixture.Text("bread.txt", "Bake bread with flour.");
+            List<FilePathInfo> failed;
+            EventArgs_Categorize_Completed completed;
+            List<FileCategorizedInfo> categorized = InProcess.Categorize(server, events, out failed, out completed, copy, bread);
+
+            string target = Path.Combine(fixture.Folder, "target" + project), moved = Path.Combine(fixture.Folder, "moved" + project);
+            Directory.CreateDirectory(Path.Combine(target, "Sport"));
+            File.WriteAllText(Path.Combine(target, "Sport", "copy.txt"), "old");
+            string[] grouped = null;
+            string denied = null;
+            Func<MainForm, bool> idle = form => Part<ToolStripButton>(form, "toolbarResultCopy").Enabled;
+            Run(Trial(),
+                Ready(form =>
+                {
+                    ShowResults(form, categorized);
+                    grouped = Results(form).Items.Cast<ListViewItem>().Select(item => item.Group == null ? null : item.Group.Header).ToArray();
+                    CopyTo(form, target, "toolbarResultCopy");
+                }),
+                ChooseFolder(),
+                Ui.On<CDlgOverwrite>(dialog => Click(dialog, "buttonYes")),
+                Ready(form => idle(form) && File.ReadAllText(Path.Combine(target, "Sport", "copy.txt")) != "old",
+                    form => CopyTo(form, "/sys/kernel", "toolbarResultMove")),
+                ChooseFolder(),
+                Ui.On<CDlgFileCopyError>(dialog =>
+                {
+                    denied = Ui.Find<Label>(dialog, "labelMessage").Text;
+                    Click(dialog, "buttonRetry");
+                }),
+                Ui.On<CDlgFileCopyError>(dialog => Click(dialog, "buttonCancel")),
+                Ready(idle, form => CopyTo(form, moved, "toolbarResultMove")),
+                ChooseFolder(),
+                Ready(form => idle(form) && File.Exists(Path.Combine(moved, "Sport", "copy.txt")), form => Click(form, "toolbarResultClear")),
+                Answer("Clear Documents Panel", "buttonYes"),
+                Ready(form => Results(form).Items.Count == 0, form =>
+                {
+                    ShowResults(form, categorized.Where(info => info.infoFile.Path == bread).ToList());
+                    Click(form, "menuSettings");
+                }),
+                Ui.On<DlgSettings>(dialog =>
+                {
+                    dialog.Threshold = 40;
+                    Click(dialog, "buttonOK");
+                }),
+                Ready(form => Part<ToolStripButton>(form, "toolbarReCategorize").Enabled, form => Click(form, "toolbarReCategorize")),
+                ui.Message("No"));
+
+            Assert.Equal(new[] { "Sport", "Not categorized" }, grouped);
+            Assert.Equal(string.Format(Resources.errtResultCopyDir_Permition, "Sport"), denied);
+            Assert.False(File.Exists(copy));
+            Assert.True(File.Exists(Path.Combine(target, "Sport", "copy.txt")));
+            Assert.StartsWith("The trial period expired.", ui.Messages.Last());
+        }
+
+        private static DragEventArgs Drop(object data)
+        {
+            DataObject dataObject = data is string[] ? new DataObject(DataFormats.FileDrop, data) : new DataObject(data);
+            return new DragEventArgs(dataObject, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+        }
+
+        private static void Invoke(MainForm form, string handler, DragEventArgs args)
+        {
+            typeof(MainForm).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, args });
         }
     }
 }

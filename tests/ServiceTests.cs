@@ -299,25 +299,12 @@ namespace Tests
         public ServerInProcessTests(ServiceFixture fixture_)
         {
             fixture = fixture_;
-            // The linguistic database is loaded once a process; each test loads its own.
-            typeof(CategorizerFactoryImpl).Assembly.GetType("ServerCategorizer.MutualLDB")
-                .GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Directory.SetCurrentDirectory(ServiceFixture.Bin);
         }
 
         private ICategorizerInterface Initialized(out EventArgs_Base args)
         {
-            ICategorizerInterface server = new CategorizerFactoryImpl().GetCategorizerObj();
-            server.eventInitialize_Completed += events.Add;
-            server.eventDatabase_Completed += events.Add;
-            server.eventCategorize_ItemCategorized += events.Add;
-            server.eventCategorize_ItemError += events.Add;
-            server.eventCategorize_Completed += events.Add;
-            server.InitialyseSdkAsync();
-            object item;
-            Assert.True(events.TryTake(out item, 30000));
-            args = (EventArgs_Base)item;
-            return server;
+            return InProcess.Server(events, out args);
         }
 
         [Fact]
@@ -366,20 +353,61 @@ namespace Tests
             Assert.Equal(THREAD_RESULT_DATABASE.THREAD_COMPLETED, ((EventArgs_Database_Completed)item).Result);
             int[] ids = server.ReadColCategory().Select(category => category.ident).ToArray();
 
-            // Behind the licence check: the files go straight to the categorizing thread.
+            string copy = fixture.Text("copy.txt", File.ReadAllText(match));
+            List<FilePathInfo> failed;
+            EventArgs_Categorize_Completed completed;
+            List<FileCategorizedInfo> categorized = InProcess.Categorize(server, events, out failed, out completed,
+                copy, fixture.Text("sheet.csv", "goal"), fixture.Text("bread.txt", "Bake bread with flour."));
+            Assert.Equal(THREAD_RESULT_CATEGORIZING.THREAD_COMPLETED, completed.Result);
+            Assert.EndsWith("sheet.csv", Assert.Single(failed).Path);
+            ProximityInfo[] ofCopy = categorized.Single(file => file.infoFile.Path == copy).colProximity.ToArray();
+            Assert.Equal(ids, ofCopy.Select(proximity => proximity.idCategory));
+            Assert.True(ofCopy[0].proximity > ofCopy[1].proximity);
+            Assert.All(categorized.Single(file => file.infoFile.Path != copy).colProximity, proximity => Assert.Equal(0, proximity.proximity));
+        }
+    }
+
+    /// <summary>
+    /// CategorizerServer in this process, with its events in one queue.
+    /// </summary>
+    static class InProcess
+    {
+        public static ICategorizerInterface Server(BlockingCollection<object> events, out EventArgs_Base args)
+        {
+            // The linguistic database is loaded once a process; each server here loads its own.
+            typeof(CategorizerFactoryImpl).Assembly.GetType("ServerCategorizer.MutualLDB")
+                .GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            ICategorizerInterface server = new CategorizerFactoryImpl().GetCategorizerObj();
+            server.eventInitialize_Completed += events.Add;
+            server.eventDatabase_Completed += events.Add;
+            server.eventCategorize_ItemCategorized += events.Add;
+            server.eventCategorize_ItemError += events.Add;
+            server.eventCategorize_Completed += events.Add;
+            server.InitialyseSdkAsync();
+            object item;
+            Assert.True(events.TryTake(out item, 30000));
+            args = (EventArgs_Base)item;
+            return server;
+        }
+
+        /// <summary>
+        /// Behind the licence check: the files go straight to the categorizing thread.
+        /// </summary>
+        public static List<FileCategorizedInfo> Categorize(ICategorizerInterface server, BlockingCollection<object> events,
+            out List<FilePathInfo> failed, out EventArgs_Categorize_Completed completed, params string[] files)
+        {
             Type type = server.GetType();
             Queue<FilePathInfo> queue = (Queue<FilePathInfo>)type.GetField("queueCategorize", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(server);
-            string copy = fixture.Text("copy.txt", File.ReadAllText(match));
-            queue.Enqueue(new FilePathInfo(copy));
-            queue.Enqueue(new FilePathInfo(fixture.Text("sheet.csv", "goal")));
-            queue.Enqueue(new FilePathInfo(fixture.Text("bread.txt", "Bake bread with flour.")));
+            foreach (string file in files)
+                queue.Enqueue(new FilePathInfo(file));
             ((BackgroundWorker)type.GetField("threadCategorizing", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(server)).RunWorkerAsync();
 
             List<FileCategorizedInfo> categorized = new List<FileCategorizedInfo>();
-            List<FilePathInfo> failed = new List<FilePathInfo>();
-            EventArgs_Categorize_Completed completed = null;
-            while (categorized.Count < 2 || completed == null)
+            failed = new List<FilePathInfo>();
+            completed = null;
+            while (categorized.Count + failed.Count < files.Length || completed == null)
             {
+                object item;
                 Assert.True(events.TryTake(out item, 30000), "no categorizing event");
                 if (item is EventArgs_Categorize_ItemCategorized)
                     categorized.Add(((EventArgs_Categorize_ItemCategorized)item).fileCategorized);
@@ -388,12 +416,7 @@ namespace Tests
                 else
                     completed = (EventArgs_Categorize_Completed)item;
             }
-            Assert.Equal(THREAD_RESULT_CATEGORIZING.THREAD_COMPLETED, completed.Result);
-            Assert.EndsWith("sheet.csv", Assert.Single(failed).Path);
-            ProximityInfo[] ofCopy = categorized.Single(file => file.infoFile.Path == copy).colProximity.ToArray();
-            Assert.Equal(ids, ofCopy.Select(proximity => proximity.idCategory));
-            Assert.True(ofCopy[0].proximity > ofCopy[1].proximity);
-            Assert.All(categorized.Single(file => file.infoFile.Path != copy).colProximity, proximity => Assert.Equal(0, proximity.proximity));
+            return categorized;
         }
     }
 }

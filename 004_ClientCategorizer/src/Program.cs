@@ -24,10 +24,13 @@ namespace ClientCategorizer
 
         /// <summary>
         /// A lost service goes to the reconnection, an error of the service is told, anything
-        /// else is logged and told.
+        /// else is logged and told. Once the main window has closed (a refused key closes it),
+        /// nothing is told any more, so the program ends.
         /// </summary>
         static void OnThreadException(object sender, ThreadExceptionEventArgs e)
         {
+            if (pMainFrm.IsDisposed)
+                return;
             if (e.Exception is RemotingException || e.Exception is SocketException)
             {
                 pMainFrm.OnConnectionLost();
