@@ -211,28 +211,15 @@ namespace Tests
         {
             string created = project + "W";
             Settings.Default.isUseWizard = true;
-            Run(Trial(),
+            List<Ui.Step> script = new List<Ui.Step>
+            {
+                Trial(),
                 Ui.On<WizardStep01>(page => page.NextNavigationButton.PerformClick()),
-                Ui.On<WizardStep02>(page =>
-                {
-                    TextBox name = Ui.Find<TextBox>(page, "m_nameDB");
-                    name.Focus();
-                    name.Text = created;
-                    page.NextNavigationButton.Focus();
-                    page.NextNavigationButton.PerformClick();
-                }),
-                Ui.On<WizardStep03>(page =>
-                {
-                    Ui.Find<TextBox>(page, "m_nameCategory").Text = "Sport";
-                    page.NextNavigationButton.PerformClick();
-                }),
-                Ui.On<WizardStep04>(page =>
-                {
-                    page.AddFiles(new[] { Sport("final.txt"), Sport("cup.txt") });
-                    page.NextNavigationButton.PerformClick();
-                }),
-                Ui.On<WizardStep05>(page => page.FinishNavigationButton.PerformClick()),
-                Ready(form => Tree(form).Nodes.Count == 1 && Tree(form).Nodes[0].Nodes.Count == 2, form => form.Close()));
+                WizardTests.EnterProjectName(created),
+            };
+            script.AddRange(WizardTests.Category("Sport", "", Sport("final.txt"), Sport("cup.txt")));
+            script.Add(Ready(form => Tree(form).Nodes.Count == 1 && Tree(form).Nodes[0].Nodes.Count == 2, form => form.Close()));
+            Run(script.ToArray());
 
             Assert.Equal(created, Settings.Default.nameLatestProject);
             Assert.Equal(new[] { "final.txt", "cup.txt" }, gl.server.ReadColModelDoc(gl.server.ReadColCategoryClient().Single().ident).Select(doc => doc.name));
@@ -243,7 +230,9 @@ namespace Tests
         {
             string other = project + "B", added = project + "C";
             Seed(other, new[] { "Art", Art() });
-            Run(Trial(),
+            List<Ui.Step> script = new List<Ui.Step>
+            {
+                Trial(),
                 Ready(form => ProjectShown(form) == project, form =>
                 {
                     Results(form).AddFileInQueue(Sport("result.txt"));
@@ -258,26 +247,11 @@ namespace Tests
                 ui.Message("Yes"),
                 Answer("Delete Project", "buttonYes"),
                 Ready(form => ProjectShown(form) == "<none>", form => Click(form, "toolbarProjectAdd")),
-                Ui.On<WizardStep02>(page =>
-                {
-                    TextBox name = Ui.Find<TextBox>(page, "m_nameDB");
-                    name.Focus();
-                    name.Text = added;
-                    page.NextNavigationButton.Focus();
-                    page.NextNavigationButton.PerformClick();
-                }),
-                Ui.On<WizardStep03>(page =>
-                {
-                    Ui.Find<TextBox>(page, "m_nameCategory").Text = "Art";
-                    page.NextNavigationButton.PerformClick();
-                }),
-                Ui.On<WizardStep04>(page =>
-                {
-                    page.AddFiles(new[] { Art() });
-                    page.NextNavigationButton.PerformClick();
-                }),
-                Ui.On<WizardStep05>(page => page.FinishNavigationButton.PerformClick()),
-                Ready(form => ProjectShown(form) == added && Tree(form).Nodes.Count == 1, form => form.Close()));
+                WizardTests.EnterProjectName(added),
+            };
+            script.AddRange(WizardTests.Category("Art", "", Art()));
+            script.Add(Ready(form => ProjectShown(form) == added && Tree(form).Nodes.Count == 1, form => form.Close()));
+            Run(script.ToArray());
 
             Assert.False(Settings.Default.isDlg_ProjectSelect);
             Assert.True(Settings.Default.isDlg_DeleteProject);

@@ -36,7 +36,7 @@ namespace Tests
         }
 
         // As a user does: type into the box, then leave it for Next (the binding writes on leave).
-        static Ui.Step EnterProjectName(string name)
+        internal static Ui.Step EnterProjectName(string name)
         {
             return Ui.On<WizardStep02>(page =>
             {
@@ -48,23 +48,31 @@ namespace Tests
             });
         }
 
-        static Ui.Step[] OneCategory()
+        /// <summary>
+        /// One category with its model documents, then Finish.
+        /// </summary>
+        internal static Ui.Step[] Category(string name, string description, params string[] documents)
         {
             return new[]
             {
                 Ui.On<WizardStep03>(page =>
                 {
-                    Ui.Find<TextBox>(page, "m_nameCategory").Text = "Football";
-                    Ui.Find<TextBox>(page, "m_description").Text = "Matches and clubs";
+                    Ui.Find<TextBox>(page, "m_nameCategory").Text = name;
+                    Ui.Find<TextBox>(page, "m_description").Text = description;
                     page.NextNavigationButton.PerformClick();
                 }),
                 Ui.On<WizardStep04>(page =>
                 {
-                    page.AddFiles(new[] { DocA, DocB });
+                    page.AddFiles(documents);
                     page.NextNavigationButton.PerformClick();
                 }),
                 Ui.On<WizardStep05>(page => page.FinishNavigationButton.PerformClick()),
             };
+        }
+
+        static Ui.Step[] OneCategory()
+        {
+            return Category("Football", "Matches and clubs", DocA, DocB);
         }
 
         static void AssertCategory(WizardEventArgs e)
