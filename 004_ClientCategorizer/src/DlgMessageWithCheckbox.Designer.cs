@@ -31,7 +31,6 @@ namespace ClientCategorizer
             this.pictureBoxIcon = new System.Windows.Forms.PictureBox();
             this.labelMessage = new System.Windows.Forms.Label();
             this.checkBoxNoAsk = new System.Windows.Forms.CheckBox();
-            this.buttonFirst = new System.Windows.Forms.Button();
             this.buttonSecond = new System.Windows.Forms.Button();
             this.buttonThird = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxIcon)).BeginInit();
@@ -66,16 +65,6 @@ namespace ClientCategorizer
             this.checkBoxNoAsk.Text = "Don\'t show this message again";
             this.checkBoxNoAsk.UseVisualStyleBackColor = true;
             // 
-            // buttonFirst
-            // 
-            this.buttonFirst.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.buttonFirst.Location = new System.Drawing.Point(225, 77);
-            this.buttonFirst.Name = "buttonFirst";
-            this.buttonFirst.Size = new System.Drawing.Size(75, 23);
-            this.buttonFirst.TabIndex = 2;
-            this.buttonFirst.Text = "&Yes";
-            this.buttonFirst.UseVisualStyleBackColor = true;
-            // 
             // buttonSecond
             // 
             this.buttonSecond.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
@@ -104,7 +93,6 @@ namespace ClientCategorizer
             this.Controls.Add(this.pictureBoxIcon);
             this.Controls.Add(this.labelMessage);
             this.Controls.Add(this.checkBoxNoAsk);
-            this.Controls.Add(this.buttonFirst);
             this.Controls.Add(this.buttonSecond);
             this.Controls.Add(this.buttonThird);
             this.Name = "DlgMessageWithCheckbox";
@@ -120,7 +108,6 @@ namespace ClientCategorizer
         private System.Windows.Forms.PictureBox pictureBoxIcon;
         private System.Windows.Forms.Label labelMessage;
         private System.Windows.Forms.CheckBox checkBoxNoAsk;
-        private System.Windows.Forms.Button buttonFirst;
         private System.Windows.Forms.Button buttonSecond;
         private System.Windows.Forms.Button buttonThird;
     }
