@@ -7,7 +7,7 @@ namespace ClientCategorizer
     /// The choice of one or more files to open: a thin wrapper of OpenFileDialog with
     /// Multiselect. An empty initial directory, title or filter leaves OpenFileDialog's default.
     /// </summary>
-    public class DlgFileOpen : IDisposable
+    public class DlgFileOpen
     {
         private readonly OpenFileDialog dialog;
 
@@ -43,30 +43,9 @@ namespace ClientCategorizer
             }
         }
 
-        /// <summary>
-        /// The first file chosen, or an empty string.
-        /// </summary>
-        public string FileName
-        {
-            get
-            {
-                return dialog.FileName;
-            }
-        }
-
         public DialogResult ShowDialog()
         {
             return dialog.ShowDialog();
-        }
-
-        public DialogResult ShowDialog(IWin32Window owner)
-        {
-            return dialog.ShowDialog(owner);
-        }
-
-        public void Dispose()
-        {
-            dialog.Dispose();
         }
     }
 }
