@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using ServerInterface;
 
@@ -18,10 +17,6 @@ namespace ClientCategorizer
         /// Model documents were added or removed, so earlier results may no longer hold.
         /// </summary>
         public event CategoryChangeHandler eventCategoryChange;
-
-        private const int IMAGE_CATEGORY = 0;
-        private const int IMAGE_CATEGORY_OPEN = 1;
-        private const int IMAGE_MODELDOC = 2;
 
         private readonly ImageList imageListNodes;
         private DragDropEffects effectDragEnter = DragDropEffects.None;
@@ -211,18 +206,6 @@ namespace ClientCategorizer
             }
         }
 
-        protected override void OnAfterExpand(TreeViewEventArgs e)
-        {
-            SetCategoryImage(e.Node, IMAGE_CATEGORY_OPEN);
-            base.OnAfterExpand(e);
-        }
-
-        protected override void OnAfterCollapse(TreeViewEventArgs e)
-        {
-            SetCategoryImage(e.Node, IMAGE_CATEGORY);
-            base.OnAfterCollapse(e);
-        }
-
         protected override void OnDragEnter(DragEventArgs e)
         {
             base.OnDragEnter(e);
@@ -263,8 +246,6 @@ namespace ClientCategorizer
             TreeNode node = new TreeNode();
             node.Name = category.ident.ToString();
             node.Tag = category;
-            node.ImageIndex = IMAGE_CATEGORY;
-            node.SelectedImageIndex = IMAGE_CATEGORY;
             SetCategoryText(node, category);
             Nodes.Add(node);
 
@@ -289,20 +270,8 @@ namespace ClientCategorizer
             node.Name = modelDoc.ident.ToString();
             node.Tag = modelDoc;
             node.ToolTipText = modelDoc.path;
-            node.ImageIndex = IMAGE_MODELDOC;
-            node.SelectedImageIndex = IMAGE_MODELDOC;
             nodeCategory.Nodes.Add(node);
             return node;
-        }
-
-        private static void SetCategoryImage(TreeNode node, int imageIndex)
-        {
-            if (node == null || node.Level != 0)
-            {
-                return;
-            }
-            node.ImageIndex = imageIndex;
-            node.SelectedImageIndex = imageIndex;
         }
 
         /// <summary>
@@ -332,65 +301,15 @@ namespace ClientCategorizer
             return null;
         }
 
-        #region Node images
-
+        /// <summary>
+        /// The nodes' image: a blank placeholder, the art being missing.
+        /// </summary>
         private static ImageList CreateImageList()
         {
             ImageList list = new ImageList();
-            list.ColorDepth = ColorDepth.Depth32Bit;
             list.ImageSize = new Size(16, 16);
-            list.Images.Add(DrawFolder(false));
-            list.Images.Add(DrawFolder(true));
-            list.Images.Add(DrawDocument());
+            list.Images.Add(new Bitmap(16, 16));
             return list;
         }
-
-        private static Bitmap DrawFolder(bool isOpen)
-        {
-            Bitmap bmp = new Bitmap(16, 16);
-            using (Graphics g = Graphics.FromImage(bmp))
-            using (Brush brushBack = new SolidBrush(Color.FromArgb(222, 170, 60)))
-            using (Brush brushFront = new SolidBrush(Color.FromArgb(250, 210, 100)))
-            using (Pen pen = new Pen(Color.FromArgb(150, 105, 20)))
-            {
-                g.Clear(Color.Transparent);
-                g.SmoothingMode = SmoothingMode.None;
-                // tab and back of the folder
-                g.FillRectangle(brushBack, 1, 3, 6, 2);
-                g.FillRectangle(brushBack, 1, 4, 14, 10);
-                g.DrawRectangle(pen, 1, 4, 13, 9);
-                if (isOpen)
-                {
-                    Point[] front = { new Point(3, 7), new Point(15, 7), new Point(13, 13), new Point(1, 13) };
-                    g.FillPolygon(brushFront, front);
-                    g.DrawPolygon(pen, front);
-                }
-                else
-                {
-                    g.FillRectangle(brushFront, 2, 6, 12, 7);
-                }
-            }
-            return bmp;
-        }
-
-        private static Bitmap DrawDocument()
-        {
-            Bitmap bmp = new Bitmap(16, 16);
-            using (Graphics g = Graphics.FromImage(bmp))
-            using (Pen pen = new Pen(Color.FromArgb(90, 90, 110)))
-            using (Pen penLine = new Pen(Color.FromArgb(120, 150, 200)))
-            {
-                g.Clear(Color.Transparent);
-                g.FillRectangle(Brushes.White, 3, 1, 10, 14);
-                g.DrawRectangle(pen, 3, 1, 10, 14);
-                for (int y = 4; y <= 12; y += 2)
-                {
-                    g.DrawLine(penLine, 5, y, 11, y);
-                }
-            }
-            return bmp;
-        }
-
-        #endregion
     }
 }
