@@ -263,7 +263,7 @@ namespace Tests
         [Fact]
         public void SettingsKeepTheThresholdAndAboutTellsTheConnection()
         {
-            string about = null;
+            string about = null, version = null;
             Run(Trial(),
                 Ready(form => Click(form, "menuSettings")),
                 Ui.On<DlgSettings>(dialog =>
@@ -275,12 +275,14 @@ namespace Tests
                 Ui.On<About>(dialog =>
                 {
                     about = Ui.Find<Label>(dialog, "labelService").Text;
+                    version = Ui.Find<Label>(dialog, "labelVersion").Text;
                     Click(dialog, "buttonOK");
                 }),
                 Ready(form => Click(form, "menuExit")));
 
             Assert.Equal(70, Settings.Default.Threshold);
             Assert.Equal("The Renlatec Categorizer service is connected.", about);
+            Assert.Equal("Version 1.2.0.0", version);
         }
 
         [Fact]
