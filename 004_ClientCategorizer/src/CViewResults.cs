@@ -132,10 +132,7 @@ namespace ClientCategorizer
                             column.Width = width;
                         }
                         Columns.Add(column);
-                        ListViewGroup group = new ListViewGroup(id.ToString(), name);
-                        group.Tag = id;
-                        colGroup.Add(id, group);
-                        Groups.Add(group);
+                        Groups.Add(CreateGroup(id, name));
                     }
                 }
                 Groups.Add(groupNone);
@@ -235,10 +232,7 @@ namespace ClientCategorizer
             try
             {
                 Columns.Add(CreateColumnCategory(id, name));
-                ListViewGroup group = new ListViewGroup(id.ToString(), name);
-                group.Tag = id;
-                colGroup.Add(id, group);
-                Groups.Insert(Math.Max(0, Groups.IndexOf(groupNone)), group);
+                Groups.Insert(Math.Max(0, Groups.IndexOf(groupNone)), CreateGroup(id, name));
                 foreach (ListViewItem item in Items)
                 {
                     UpdateItem(item);
@@ -425,6 +419,17 @@ namespace ClientCategorizer
             int widthText = TextRenderer.MeasureText(name ?? "", Font).Width + 16;
             column.Width = Math.Max(WIDTH_COLUMN_CATEGORY, Math.Min(widthText, 200));
             return column;
+        }
+
+        /// <summary>
+        /// The category's group, known by its ident; the caller places it among the groups.
+        /// </summary>
+        private ListViewGroup CreateGroup(int id, string name)
+        {
+            ListViewGroup group = new ListViewGroup(id.ToString(), name);
+            group.Tag = id;
+            colGroup.Add(id, group);
+            return group;
         }
 
         private ColumnHeader FindColumn(int id)
