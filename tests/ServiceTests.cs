@@ -6,6 +6,8 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.Remoting.Channels;
@@ -161,6 +163,10 @@ namespace Tests
         public void ProjectsCategoriesAndModelDocumentsAreKeptThroughRemoting()
         {
             CategorizerClient client = Connect();
+            // The service takes calls from this machine only.
+            foreach (IPAddress address in NetworkInterface.GetAllNetworkInterfaces().SelectMany(card => card.GetIPProperties().UnicastAddresses)
+                .Select(unicast => unicast.Address).Where(address => address.AddressFamily == AddressFamily.InterNetwork && !IPAddress.IsLoopback(address)))
+                Assert.Throws<SocketException>(() => new TcpClient().Connect(address, gl.portTCP));
             OpenNewProject(client, "Remote");
             CategoryInfo sport = new CategoryInfo("Sport", "Games", "");
             sport.ModelDocAdd(new[] { new ModelDocInfo(fixture.Text("match.txt", "goal team match"), 0) });
@@ -364,6 +370,21 @@ namespace Tests
             Assert.Equal(ids, ofCopy.Select(proximity => proximity.idCategory));
             Assert.True(ofCopy[0].proximity > ofCopy[1].proximity);
             Assert.All(categorized.Single(file => file.infoFile.Path != copy).colProximity, proximity => Assert.Equal(0, proximity.proximity));
+
+            // A file queued while the thread ends its run is categorized before the run completes.
+            BackgroundWorker worker = (BackgroundWorker)server.GetType().GetField("threadCategorizing", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(server);
+            Queue<FilePathInfo> queue = (Queue<FilePathInfo>)server.GetType().GetField("queueCategorize", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(server);
+            string late = fixture.Text("late.txt", "goal");
+            DoWorkEventHandler submit = null;
+            submit = (sender, e) =>
+            {
+                worker.DoWork -= submit;
+                queue.Enqueue(new FilePathInfo(late));
+            };
+            worker.DoWork += submit;
+            categorized = InProcess.Categorize(server, events, out failed, out completed, copy);
+            Assert.Equal(THREAD_RESULT_CATEGORIZING.THREAD_COMPLETED, completed.Result);
+            Assert.Equal(new[] { copy, late }, categorized.Select(file => file.infoFile.Path));
         }
     }
 

@@ -342,16 +342,20 @@ namespace ServerCategorizer
                 queueModelDoc.Enqueue(item);
             }
 
-            stateThread = threadDatabase.IsBusy;
-            if (!stateThread)
-                threadDatabase.RunWorkerAsync();
+            lock (threadDatabase)
+            {
+                stateThread = threadDatabase.IsBusy;
+                if (!stateThread)
+                    threadDatabase.RunWorkerAsync();
+            }
         }
 
         public void CategoryWrite(CategoryInfo infoCategory)
         {
             queueCategory.Enqueue(infoCategory);
-            if (!threadDatabase.IsBusy)
-                threadDatabase.RunWorkerAsync();
+            lock (threadDatabase)
+                if (!threadDatabase.IsBusy)
+                    threadDatabase.RunWorkerAsync();
         }
 
         public void CategoryWrite(List<ServerInterface.CategoryInfo> colCategory, out bool stateThread)
@@ -361,9 +365,12 @@ namespace ServerCategorizer
                 queueCategory.Enqueue(item);
             }
 
-            stateThread = threadDatabase.IsBusy;
-            if (!threadDatabase.IsBusy)
-                threadDatabase.RunWorkerAsync();
+            lock (threadDatabase)
+            {
+                stateThread = threadDatabase.IsBusy;
+                if (!threadDatabase.IsBusy)
+                    threadDatabase.RunWorkerAsync();
+            }
         }
 
         #endregion //ICategorizerInterface Members
@@ -543,6 +550,14 @@ namespace ServerCategorizer
                     threadDatabase.RunWorkerAsync(); 
                     return;
                 }
+            }
+            //items queued while the worker was finishing are written before the run completes
+            else if (rezult == THREAD_RESULT_DATABASE.THREAD_COMPLETED && (queueCategory.Count > 0 || queueModelDoc.Count > 0))
+            {
+                lock (threadDatabase)
+                    if (!threadDatabase.IsBusy)
+                        threadDatabase.RunWorkerAsync();
+                return;
             }
             //worker was interupted from outside. Error since there are queu objects
             else if (rezult != THREAD_RESULT_DATABASE.THREAD_COMPLETED)
@@ -781,7 +796,17 @@ namespace ServerCategorizer
                 //raise event
                 if (eventCategorize_ItemError != null)
                     eventCategorize_ItemError(new EventArgs_Categorize_ItemError(infoFilePath));
-                threadCategorizing.RunWorkerAsync(); 
+                lock (threadCategorizing)
+                    if (!threadCategorizing.IsBusy)
+                        threadCategorizing.RunWorkerAsync();
+                return;
+            }
+            //files queued while the worker was finishing are categorized before the run completes
+            else if (rezult == THREAD_RESULT_CATEGORIZING.THREAD_COMPLETED && (queueCategorize.Count > 0 || threadCategorizing.IsBusy))
+            {
+                lock (threadCategorizing)
+                    if (!threadCategorizing.IsBusy)
+                        threadCategorizing.RunWorkerAsync();
                 return;
             }
             else
@@ -920,8 +945,9 @@ namespace ServerCategorizer
                 queueCategorize.Enqueue(item);
             }
 
-            if (!threadCategorizing.IsBusy)
-                threadCategorizing.RunWorkerAsync();
+            lock (threadCategorizing)
+                if (!threadCategorizing.IsBusy)
+                    threadCategorizing.RunWorkerAsync();
 
             return true;
         }

@@ -40,6 +40,7 @@ namespace ServerCategorizer
 
             System.Collections.IDictionary propReceive = new Hashtable();
             propReceive["port"] = gl.portTCP;
+            propReceive["rejectRemoteRequests"] = true;
             propReceive["typeFilterLevel"] = TypeFilterLevel.Full;
 
             channel = new TcpChannel(propReceive, cp, sp);

@@ -19,6 +19,7 @@ namespace ServerCategorizer
         /// Created on first call to GetInstance and kept for the life of the process.
         /// </summary>
         static MutualLDB instance;
+        static readonly Object synchronizationInstance = new Object();
         GalroTia.Renlatec.LDB linguisticDatabase = null;
         int countClients = 0;
         public string pathLdb { get; private set; }
@@ -34,8 +35,11 @@ namespace ServerCategorizer
         /// </summary>
         internal static MutualLDB GetInstance()
         {
-            if (instance == null)
-                instance = new MutualLDB();
+            lock (synchronizationInstance)
+            {
+                if (instance == null)
+                    instance = new MutualLDB();
+            }
 
             return instance;
         }
@@ -62,10 +66,10 @@ namespace ServerCategorizer
                     // FLAG8_LOAD_ALL asks the library to load the whole database, not a subset.
                     linguisticDatabase = new LDB(this.pathLdb, this.pathPlugins, ELDBLoadFlags.FLAG8_LOAD_ALL);
                 }
-            }    // lock
-            countClients++;
+                countClients++;
 
-            return linguisticDatabase;
+                return linguisticDatabase;
+            }    // lock
         }
 
         /// <summary>
@@ -74,16 +78,19 @@ namespace ServerCategorizer
         /// </summary>
         internal void Release()
         {
-            if (--countClients <= 0)
+            lock (synchronization)
             {
-                // Errors during disposal are swallowed so the reference is still cleared.
-                try
+                if (--countClients <= 0)
                 {
-                    linguisticDatabase.Dispose();
+                    // Errors during disposal are swallowed so the reference is still cleared.
+                    try
+                    {
+                        linguisticDatabase.Dispose();
+                    }
+                    catch (Exception) {  }
+                    linguisticDatabase = null;
                 }
-                catch (Exception) {  }
-                linguisticDatabase = null;
-            }
+            }    // lock
         }
 
         /// <summary>
