@@ -87,6 +87,7 @@ namespace ClientCategorizer
         DelegatableObject callbackInitialize;
         DelegatableObject callbackDatabase_Complete;
         DelegatableObject callbackDatabase_ItemAdded;
+        DelegatableObject callbackDatabase_ItemError;
         DelegatableObject callbackCategorize_Completed;
         DelegatableObject callbackCategorize_ItemCategorized;
         DelegatableObject callbackCategorize_ItemError;
@@ -95,6 +96,7 @@ namespace ClientCategorizer
         {
             SponsorRegister(callbackDatabase_ItemAdded, m_sponsor);
             SponsorRegister(callbackDatabase_Complete, m_sponsor);
+            SponsorRegister(callbackDatabase_ItemError, m_sponsor);
             SponsorRegister(callbackCategorize_Completed, m_sponsor);
             SponsorRegister(callbackCategorize_ItemCategorized, m_sponsor);
             SponsorRegister(callbackCategorize_ItemError, m_sponsor);
@@ -110,6 +112,7 @@ namespace ClientCategorizer
             if (callbackDatabase_ItemAdded != null) return;
             callbackDatabase_ItemAdded = new DelegatableObject(opp, EventDatabase_ItemAdded);
             callbackDatabase_Complete = new DelegatableObject(opp, EventDatabase_Completed);
+            callbackDatabase_ItemError = new DelegatableObject(opp, EventDatabase_ItemError);
             callbackCategorize_Completed = new DelegatableObject(opp, EventCategorize_Completed);
             callbackCategorize_ItemCategorized = new DelegatableObject(opp, EventCategorize_ItemCategorized);
             callbackCategorize_ItemError = new DelegatableObject(opp, EventCategorize_ItemError);
@@ -132,18 +135,19 @@ namespace ClientCategorizer
 
             serverRemote.eventDatabase_Completed -= callbackDatabase_Complete.CallbackEvent_DatabaseCompleted;
             serverRemote.eventDatabase_ItemAdded -= callbackDatabase_ItemAdded.CallbackEvent_DatabaseItemAdded;
+            serverRemote.eventDatabase_ItemError -= callbackDatabase_ItemError.CallbackEvent_DatabaseItemError;
             serverRemote.eventCategorize_ItemCategorized -= callbackCategorize_ItemCategorized.CallbackEvent_Categorize_ItemCategorized;
             serverRemote.eventCategorize_Completed -= callbackCategorize_Completed.CallbackEvent_Categorize_Completed;
             serverRemote.eventCategorize_ItemError -= callbackCategorize_ItemError.CallbackEvent_Categorize_ItemError;
 
             SponsorUnregister(serverRemote as MarshalByRefObject, m_sponsor);
 
-            // With no category cache, ResetColCategory and UnregisterColProject are skipped, so
-            // project leases registered through ReadColProject stay sponsored in that case.
-            if (colCategory == null)
+            ResetColCategory();
+            // Project leases registered through ReadColProject are released too, when projects
+            // were read.
+            if (colProject == null)
                 return;
 
-            ResetColCategory();
             UnregisterColProject();
         }
 
@@ -157,6 +161,7 @@ namespace ClientCategorizer
 
             serverRemote.eventDatabase_Completed += callbackDatabase_Complete.CallbackEvent_DatabaseCompleted;
             serverRemote.eventDatabase_ItemAdded += callbackDatabase_ItemAdded.CallbackEvent_DatabaseItemAdded;
+            serverRemote.eventDatabase_ItemError += callbackDatabase_ItemError.CallbackEvent_DatabaseItemError;
             serverRemote.eventCategorize_Completed += callbackCategorize_Completed.CallbackEvent_Categorize_Completed;
             serverRemote.eventCategorize_ItemCategorized += callbackCategorize_ItemCategorized.CallbackEvent_Categorize_ItemCategorized;
             serverRemote.eventCategorize_ItemError += callbackCategorize_ItemError.CallbackEvent_Categorize_ItemError;
@@ -168,6 +173,7 @@ namespace ClientCategorizer
         {
             SponsorUnregister(callbackDatabase_Complete, m_sponsor);
             SponsorUnregister(callbackDatabase_ItemAdded, m_sponsor);
+            SponsorUnregister(callbackDatabase_ItemError, m_sponsor);
             SponsorUnregister(callbackCategorize_ItemCategorized, m_sponsor);
             SponsorUnregister(callbackCategorize_Completed, m_sponsor);
             SponsorUnregister(callbackCategorize_ItemError, m_sponsor);
@@ -330,6 +336,10 @@ namespace ClientCategorizer
             {
                 return false;
             }
+            finally
+            {
+                controller.Close();
+            }
             return true;
         }
 
@@ -400,6 +410,8 @@ namespace ClientCategorizer
                     controller.Close();
                 }
             }
+            else
+                controller.Close();
             return true;
         }
 
@@ -603,14 +615,16 @@ namespace ClientCategorizer
             }
             catch (Exception) { return false; }
 
+            // The categories of a project whose close failed are not this project's.
+            ResetColCategory();
             projectActive = project;
             return true; 
         }
 
         /// <summary>
         /// Returns null when no project is open. Otherwise it loads the list once and serves the
-        /// cache afterwards. A non-remoting failure during the load leaves a partial or empty list
-        /// cached, and that list is not reloaded.
+        /// cache afterwards. A non-remoting failure during the load returns an empty list and
+        /// leaves nothing cached, so the next call reloads it.
         /// </summary>
         public List<CCategory> ReadColCategoryClient()
         {
@@ -637,7 +651,11 @@ namespace ClientCategorizer
                 {
                     throw;
                 }
-                catch (Exception) { }
+                catch (Exception)
+                {
+                    ResetColCategory();
+                    return new List<CCategory>();
+                }
             }
             return colCategory;
         }
@@ -769,7 +787,8 @@ namespace ClientCategorizer
             {
                 throw;
             }
-            catch (Exception) { }
+            // With no result to return, any other failure goes to the caller as it is.
+            catch (Exception) { throw; }
         }
 
         public void CategoryWrite(List<CategoryInfo> colCategory, out bool stateThread)

@@ -125,7 +125,7 @@ namespace ClientCategorizer
             foreach (Control i in c.Controls)
             {
                 i.KeyDown += handler;
-                AddEventRecourse(i, handler, currentDepth++, maxDepth);
+                AddEventRecourse(i, handler, currentDepth + 1, maxDepth);
             }
         }
 
@@ -576,6 +576,7 @@ namespace ClientCategorizer
                 //
                 if (dlg.ShowDialog() != DialogResult.OK)
                 {
+                    dlg.Dispose();
                     return;
                 }
                 //
@@ -593,6 +594,7 @@ namespace ClientCategorizer
                 //
                 category.name = dlg.NameCateg;
                 category.description = dlg.Description;
+                dlg.Dispose();
                 ViewCategory.UpdateCategorySelected(category);
             }
             catch (Exception ex)
@@ -1184,7 +1186,7 @@ namespace ClientCategorizer
 
         private void threadResultCopy_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            ProgressResultCopyChanged(1);
+            ProgressResultCopyChanged(e.ProgressPercentage);
         }
 
         private void ProgressResultCopyChanged(int countDocuments)

@@ -103,6 +103,7 @@ namespace ServerInterface
 
         public void CallbackEvent(EventArgs_Base args) { operation.Post(method, args); }
         public void CallbackEvent_DatabaseItemAdded(EventArgs_Database_ItemAdded args) { operation.Post(method, args); }
+        public void CallbackEvent_DatabaseItemError(object item) { operation.Post(method, item); }
         public void CallbackEvent_DatabaseCompleted(EventArgs_Database_Completed args) { operation.Post(method, args); }
         public void CallbackEvent_Categorize_ItemCategorized(EventArgs_Categorize_ItemCategorized args) { operation.Post(method, args); }
         public void CallbackEvent_Categorize_ItemError(EventArgs_Categorize_ItemError args) { operation.Post(method, args); }
