@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Configuration.Install;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -23,6 +24,29 @@ namespace Tests
             Assert.Equal(-1, index);
             Assert.True(FileLogger.IsEscapeCharPresent("Project.1", ref index));
             Assert.Equal(7, index);
+        }
+
+        [Fact]
+        public void ErrorLogIsAppendedAndLostOnlyWhereNoLogCanBeMade()
+        {
+            string data = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            try
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", folder);
+                FileLogger.Error("first");
+                FileLogger.Error("second");
+                Assert.Equal(new[] { "first", "second" }, File.ReadAllLines(Path.Combine(folder, "GalroTia", "Log.txt")));
+
+                // The log folder is sysfs, where no file can be made.
+                Directory.Delete(Path.Combine(folder, "GalroTia"), true);
+                Process.Start("ln", "-s /sys/kernel " + Path.Combine(folder, "GalroTia")).WaitForExit();
+                FileLogger.Error("lost");
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
+            }
         }
 
         [Fact]

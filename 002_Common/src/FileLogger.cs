@@ -56,8 +56,9 @@ namespace Common {
         }
 
         /// <summary>
-        /// Opens in append mode. If the file cannot be opened, it retries with "1" added each time:
-        /// Log.txt, then Log1.txt, then Log11.txt, and so on, until one opens.
+        /// Opens in append mode. If an existing file cannot be opened, it retries with "1" added
+        /// each time: Log.txt, then Log1.txt, then Log11.txt, and so on, until one opens; a file
+        /// that cannot be made gives null.
         /// </summary>
         private static StreamWriter OpenStreamWriter(string nameFile) {
             StreamWriter sw;
@@ -65,6 +66,8 @@ namespace Common {
                 sw = new StreamWriter(nameFile + ".txt", true);
             }
             catch (Exception) {
+                if (!File.Exists(nameFile + ".txt"))
+                    return null;
                 nameFile += "1";
                 return OpenStreamWriter(nameFile);
             }
