@@ -41,18 +41,24 @@ namespace ClientCategorizer
         public void Start()
         {
             PagesCreate();
-            switch (info.typeWizard)
+            try
             {
-                case TYPE_WIZARD.TW_ADDDB:
-                    DatabaseCreate();
-                    break;
-                case TYPE_WIZARD.TW_FIRSTRUN:
-                    ProcessFirstRun();
-                    break;
-                default:
-                    break;
+                switch (info.typeWizard)
+                {
+                    case TYPE_WIZARD.TW_ADDDB:
+                        DatabaseCreate();
+                        break;
+                    case TYPE_WIZARD.TW_FIRSTRUN:
+                        ProcessFirstRun();
+                        break;
+                    default:
+                        break;
+                }
             }
-            PagesDelete();
+            finally
+            {
+                PagesDelete();
+            }
         }
         private void PagesCreate()
         {

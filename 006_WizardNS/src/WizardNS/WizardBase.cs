@@ -36,6 +36,7 @@ namespace WizardNS
             InitializeComponent();
             this.FormClosed += new FormClosedEventHandler(this.OnFormClosed);
             this.KeyDown += new KeyEventHandler(OnKeyDown);
+            this.KeyPreview = true;
         }
 
         /// <summary>
