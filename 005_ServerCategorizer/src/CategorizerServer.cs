@@ -585,15 +585,24 @@ namespace ServerCategorizer
             //fill data for next item
             Boolean  isNextItem     = false;
             String   nameNextItem   = "";
-            if (queueCategory.Count > 0)
+            try
             {
-                isNextItem     = true;
-                nameNextItem = queueCategory.Peek().name;
+                if (queueCategory.Count > 0)
+                {
+                    isNextItem     = true;
+                    nameNextItem = queueCategory.Peek().name;
+                }
+                else if (queueModelDoc.Count > 0)
+                {
+                    isNextItem     = true;
+                    nameNextItem = Path.GetFileName(queueModelDoc.Peek().path);
+                }
             }
-            else if (queueModelDoc.Count > 0)
+            //the worker, still running, took the last item meanwhile
+            catch (InvalidOperationException)
             {
-                isNextItem     = true;
-                nameNextItem = Path.GetFileName(queueModelDoc.Peek().path);
+                isNextItem     = false;
+                nameNextItem   = "";
             }
 
             EventArgs_Database_ItemAdded eventArgs;
