@@ -514,7 +514,9 @@ namespace Tests
             string copy = Sport("copy.txt"), bread = fixture.Text("bread.txt", "Bake bread with flour.");
             List<FilePathInfo> failed;
             EventArgs_Categorize_Completed completed;
-            List<FileCategorizedInfo> categorized = InProcess.Categorize(server, events, out failed, out completed, copy, bread);
+            // The service's events come in any order; the results are shown in the order the files were given.
+            List<FileCategorizedInfo> categorized = InProcess.Categorize(server, events, out failed, out completed, copy, bread)
+                .OrderBy(info => info.infoFile.Path == bread).ToList();
 
             string target = Path.Combine(fixture.Folder, "target" + project), moved = Path.Combine(fixture.Folder, "moved" + project);
             Directory.CreateDirectory(Path.Combine(target, "Sport"));
