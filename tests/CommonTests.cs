@@ -61,8 +61,8 @@ namespace Tests
         {
             object received = null;
             ManualResetEvent done = new ManualResetEvent(false);
-            // Made on a pool thread, the operation posts to the pool, not to a form's thread.
-            AsyncOperation operation = Task.Run(() => AsyncOperationManager.CreateOperation(null)).Result;
+            // Made on a thread of its own, never inline on the test's, the operation posts to the pool.
+            AsyncOperation operation = Task.Factory.StartNew(() => AsyncOperationManager.CreateOperation(null), TaskCreationOptions.LongRunning).Result;
             DelegatableObject callback = new DelegatableObject(operation, args => { received = args; done.Set(); });
             EventArgs_Categorize_ItemError sent = new EventArgs_Categorize_ItemError(new FilePathInfo("a.txt"));
 

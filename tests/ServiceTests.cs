@@ -124,12 +124,12 @@ namespace Tests
 
         /// <summary>
         /// The client's proxy, connected to the service it starts, with the SDK loaded. Made on a
-        /// pool thread, it hands the events on through the pool.
+        /// thread of its own, never inline on the test's, it hands the events on through the pool.
         /// </summary>
         private CategorizerClient Connect()
         {
             ServiceFixture.ChannelCreate();
-            CategorizerClient client = Task.Run(() => new CategorizerClient()).Result;
+            CategorizerClient client = Task.Factory.StartNew(() => new CategorizerClient(), TaskCreationOptions.LongRunning).Result;
             gl.server = client;
             client.eventServerStart_Completed += args => events.Add(args);
             client.eventInitialize_Completed += args => events.Add(args);
