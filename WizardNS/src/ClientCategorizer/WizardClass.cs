@@ -86,7 +86,7 @@ namespace ClientCategorizer
         /// </summary>
         private void ProcessFirstRun()
         {
-            RunInner0(step01);
+            RunShowingErrors(step01);
         }
         /// <summary>
         /// Добавление БД не первый запуск
@@ -112,13 +112,13 @@ namespace ClientCategorizer
             step02.NextNavigationButton.Location = p2;
             step02.CancelNavigationButton.Location = p1;
 
-            RunInner0(step02);
+            RunShowingErrors(step02);
         }
         /// <summary>
         /// Remoting and socket errors go to the caller. Any other exception only shows a message,
         /// and then neither WizardFinish nor WizardCancel is raised.
         /// </summary>
-        private void RunInner0(WizardBase step)
+        private void RunShowingErrors(WizardBase step)
         {
             try
             {

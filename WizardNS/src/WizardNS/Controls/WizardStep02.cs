@@ -43,9 +43,7 @@ namespace WizardNS.Controls
 
                 return false;
             }
-            // IsDbNameTooLong returns true when the length is acceptable, so false here means too
-            // long.
-            if (IsDbNameTooLong(txt) == false)
+            if (IsDbNameLengthValid(txt) == false)
             {
                 MessageBox.Show("Project name is too long", WizardNS.Properties.Resources.msgCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false; // Длина имени проекта больше допустимой
@@ -91,6 +89,6 @@ namespace WizardNS.Controls
         /// <summary>
         /// A trimmed length under 80 passes: 79 characters are accepted, 80 are rejected.
         /// </summary>
-        private bool IsDbNameTooLong(string name) { return (name.Trim().Length < 80);}
+        private bool IsDbNameLengthValid(string name) { return (name.Trim().Length < 80);}
     }
 }
