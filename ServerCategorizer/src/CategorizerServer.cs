@@ -67,7 +67,7 @@ namespace ServerCategorizer
         {
             try
             {
-                managerCategory.RemoveCategory((category).ident);
+                managerCategory.RemoveCategory(category.ident);
             }
             catch (Exception)
             {

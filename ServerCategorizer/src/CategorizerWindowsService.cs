@@ -25,10 +25,10 @@ namespace ServerCategorizer
 
         static void Main()
         {
-            ServiceBase CategorizerServer = new CategorizerWindowsService();
-            CategorizerServer.ServiceName = "OUR SERVICE";
+            ServiceBase categorizerService = new CategorizerWindowsService();
+            categorizerService.ServiceName = "OUR SERVICE";
 
-            ServiceBase.Run(CategorizerServer);
+            ServiceBase.Run(categorizerService);
         }
  
         protected override void OnStart(string[] args)
