@@ -914,11 +914,11 @@ namespace ClientCategorizer
 
         public IProject GetProject(String nameProject)
         {
-            List<IProject> project = ReadColProject();
-            if (project == null) return null;
+            List<IProject> projects = ReadColProject();
+            if (projects == null) return null;
 
-            foreach (IProject projectT in project)
-                if (projectT.name == nameProject) return projectT;
+            foreach (IProject project in projects)
+                if (project.name == nameProject) return project;
             return null;
         }
 
@@ -943,8 +943,8 @@ namespace ClientCategorizer
         {
             get 
             {
-                List<IProject> project = ReadColProject(); 
-                return project != null ? project.Count : 0;
+                List<IProject> projects = ReadColProject(); 
+                return projects != null ? projects.Count : 0;
             }
         }
 

@@ -31,8 +31,8 @@ namespace ClientCategorizer
             this.pictureBoxIcon = new System.Windows.Forms.PictureBox();
             this.labelMessage = new System.Windows.Forms.Label();
             this.checkBoxNoAsk = new System.Windows.Forms.CheckBox();
-            this.buttonSecond = new System.Windows.Forms.Button();
-            this.buttonThird = new System.Windows.Forms.Button();
+            this.buttonYes = new System.Windows.Forms.Button();
+            this.buttonNoOrOK = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxIcon)).BeginInit();
             this.SuspendLayout();
             // 
@@ -65,25 +65,25 @@ namespace ClientCategorizer
             this.checkBoxNoAsk.Text = "Don\'t show this message again";
             this.checkBoxNoAsk.UseVisualStyleBackColor = true;
             // 
-            // buttonSecond
+            // buttonYes
             // 
-            this.buttonSecond.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.buttonSecond.Location = new System.Drawing.Point(306, 77);
-            this.buttonSecond.Name = "buttonSecond";
-            this.buttonSecond.Size = new System.Drawing.Size(75, 23);
-            this.buttonSecond.TabIndex = 3;
-            this.buttonSecond.Text = "&No";
-            this.buttonSecond.UseVisualStyleBackColor = true;
+            this.buttonYes.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonYes.Location = new System.Drawing.Point(306, 77);
+            this.buttonYes.Name = "buttonYes";
+            this.buttonYes.Size = new System.Drawing.Size(75, 23);
+            this.buttonYes.TabIndex = 3;
+            this.buttonYes.Text = "&No";
+            this.buttonYes.UseVisualStyleBackColor = true;
             // 
-            // buttonThird
+            // buttonNoOrOK
             // 
-            this.buttonThird.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.buttonThird.Location = new System.Drawing.Point(387, 77);
-            this.buttonThird.Name = "buttonThird";
-            this.buttonThird.Size = new System.Drawing.Size(75, 23);
-            this.buttonThird.TabIndex = 4;
-            this.buttonThird.Text = "OK";
-            this.buttonThird.UseVisualStyleBackColor = true;
+            this.buttonNoOrOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonNoOrOK.Location = new System.Drawing.Point(387, 77);
+            this.buttonNoOrOK.Name = "buttonNoOrOK";
+            this.buttonNoOrOK.Size = new System.Drawing.Size(75, 23);
+            this.buttonNoOrOK.TabIndex = 4;
+            this.buttonNoOrOK.Text = "OK";
+            this.buttonNoOrOK.UseVisualStyleBackColor = true;
             // 
             // DlgMessageWithCheckbox
             // 
@@ -93,8 +93,8 @@ namespace ClientCategorizer
             this.Controls.Add(this.pictureBoxIcon);
             this.Controls.Add(this.labelMessage);
             this.Controls.Add(this.checkBoxNoAsk);
-            this.Controls.Add(this.buttonSecond);
-            this.Controls.Add(this.buttonThird);
+            this.Controls.Add(this.buttonYes);
+            this.Controls.Add(this.buttonNoOrOK);
             this.Name = "DlgMessageWithCheckbox";
             this.Text = "Question";
             ((System.ComponentModel.ISupportInitialize)(this.pictureBoxIcon)).EndInit();
@@ -108,7 +108,7 @@ namespace ClientCategorizer
         private System.Windows.Forms.PictureBox pictureBoxIcon;
         private System.Windows.Forms.Label labelMessage;
         private System.Windows.Forms.CheckBox checkBoxNoAsk;
-        private System.Windows.Forms.Button buttonSecond;
-        private System.Windows.Forms.Button buttonThird;
+        private System.Windows.Forms.Button buttonYes;
+        private System.Windows.Forms.Button buttonNoOrOK;
     }
 }

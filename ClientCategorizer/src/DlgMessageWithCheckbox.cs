@@ -49,11 +49,11 @@ namespace ClientCategorizer
                 buttons = value;
                 bool isYesNo = value == MessageBoxButtons.YesNo;
                 pictureBoxIcon.Image = (isYesNo ? SystemIcons.Question : SystemIcons.Information).ToBitmap();
-                buttonSecond.Visible = isYesNo;
-                SetButton(buttonSecond, DialogResult.Yes, "&Yes");
-                SetButton(buttonThird, isYesNo ? DialogResult.No : DialogResult.OK, isYesNo ? "&No" : "OK");
-                AcceptButton = isYesNo ? buttonSecond : buttonThird;
-                CancelButton = buttonThird;
+                buttonYes.Visible = isYesNo;
+                SetButton(buttonYes, DialogResult.Yes, "&Yes");
+                SetButton(buttonNoOrOK, isYesNo ? DialogResult.No : DialogResult.OK, isYesNo ? "&No" : "OK");
+                AcceptButton = isYesNo ? buttonYes : buttonNoOrOK;
+                CancelButton = buttonNoOrOK;
                 ActiveControl = (Button)AcceptButton;
             }
         }

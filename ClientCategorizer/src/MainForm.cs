@@ -566,7 +566,7 @@ namespace ClientCategorizer
                 InputForms.CategoryInputForm dlg = new InputForms.CategoryInputForm(
                      IsValidNameCategory)
                 {
-                    Text = string.Format("Edit Category"),
+                    Text = "Edit Category",
                     NameCateg = category.name,
                     Description = category.description,
                     IdCategory = category.ident,
@@ -998,8 +998,7 @@ namespace ClientCategorizer
             {
                 return;
             }
-            string fatalGetFilter = GetFilterOpenDialog();
-            DlgFileOpen dlg = new DlgFileOpen("", "", fatalGetFilter);
+            DlgFileOpen dlg = new DlgFileOpen("", "", GetFilterOpenDialog());
             if (dlg.ShowDialog() != DialogResult.OK)
             {
                 return;
@@ -1048,7 +1047,7 @@ namespace ClientCategorizer
             }
             CCategoryResult categoryPeek = queueResultCopy.Peek();
             CFileGeneral file = categoryPeek.PeekFile();
-            string strU = file.Name;
+            string nameFirst = file.Name;
 
             isMoveGlobal = isMove;
             actionResultCopy.SetStateInitial();
@@ -1059,7 +1058,7 @@ namespace ClientCategorizer
                 countDocuments,
                 threadResultCopy_CancelOperation,
                 threadModelDocs_Background,
-                strU);
+                nameFirst);
             indicatorBkgr.SetMode(MODE_INDICATE.dialog);
         }
 
@@ -1617,8 +1616,7 @@ namespace ClientCategorizer
 
         private void OnFilesCategorize(object sender, EventArgs e)
         {
-            string fatalGetFilter = GetFilterOpenDialog();
-            DlgFileOpen dlg = new DlgFileOpen("", "", fatalGetFilter);
+            DlgFileOpen dlg = new DlgFileOpen("", "", GetFilterOpenDialog());
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 CategorizeFiles(dlg.FileNames);
@@ -1636,8 +1634,7 @@ namespace ClientCategorizer
 
         private void ServerEvent_Categorize_ItemCategorized(EventArgs_Categorize_ItemCategorized args)
         {
-            FileCategorizedInfo strFileCateg = args.fileCategorized;
-            ViewResults.OnFileCategorized(strFileCateg);
+            ViewResults.OnFileCategorized(args.fileCategorized);
             progressInStatus.PerformStep();
         }
 
@@ -2421,9 +2418,8 @@ namespace ClientCategorizer
 
         private void ModeUI_Categorization()
         {
-            bool en = false;
             menuExit.Enabled = false;
-            toolbarProjectAdd.Enabled = en;
+            toolbarProjectAdd.Enabled = false;
             EnableUI_Project(false);
             EnableUI_ResultButtons(false);
             EnableUI_Categories(false, false, false, false, false);
