@@ -81,10 +81,9 @@ namespace InstallMsi_CustomAction
             //--- Check whether we start 'readme'?
             if (Context.Parameters.ContainsKey(nameReadme))
             {
-                string tmp = Context.Parameters[nameReadme];
                 // Only the exact string "1" opens the file. A missing key, an empty value or any
                 // other text skips it.
-                if (tmp == "1")
+                if (Context.Parameters[nameReadme] == "1")
                 {
                     //--- Build full file path and start 'readme.txt' ---
                     string fileReadme = Path.Combine(pathInstalled, "readme.txt");
@@ -97,8 +96,7 @@ namespace InstallMsi_CustomAction
             //--- Check whether we start 'What's New'?
             if (Context.Parameters.ContainsKey(nameWhatsNew))
             {
-                string tmp = Context.Parameters[nameWhatsNew];
-                if (tmp == "1")
+                if (Context.Parameters[nameWhatsNew] == "1")
                 {
                     //--- Build full file path and start 'What's New in Renlatec Categorizer v1.2.txt' ---
                     string whatsNew = Path.Combine(pathInstalled, "What's New in Renlatec Categorizer v1.2.txt");
@@ -110,8 +108,7 @@ namespace InstallMsi_CustomAction
             //--- Check whether we start 'Renlatec Categorizer'?
             if (Context.Parameters.ContainsKey(nameLaunchClient))
             {
-                string tmp = Context.Parameters[nameLaunchClient];
-                if (tmp == "1")
+                if (Context.Parameters[nameLaunchClient] == "1")
                 {
                     //--- Build full file path and start 'RenlatecCategorizer.exe' ---
                     string categorizerApp = Path.Combine(pathInstalled, "RenlatecCategorizer.exe");

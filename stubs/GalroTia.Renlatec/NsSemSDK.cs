@@ -43,7 +43,7 @@ namespace NsSemSDK
     {
         const int ERROR_ACCESS = 0x14000020;
         const int ERROR_DISK_FULL = 0x14000018;
-        const int ERROR_IO = 0x14000001;
+        internal const int ERROR_IO = 0x14000001;
 
         readonly string path;
         internal Rows rows;
@@ -272,7 +272,7 @@ namespace NsSemSDK
         {
             Item document = db.Find(id, true);
             if (document.Parent != idCategory)
-                throw RenlatecException.Create("The document is not in category " + idCategory, 0x14000001);
+                throw RenlatecException.Create("The document is not in category " + idCategory, Database.ERROR_IO);
             return document;
         }
     }
