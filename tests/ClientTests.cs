@@ -278,8 +278,13 @@ namespace Tests
                     version = Ui.Find<Label>(dialog, "labelVersion").Text;
                     Click(dialog, "buttonOK");
                 }),
+                // F1 where the focus sits opens the help, which does not ship here.
+                Ready(form => typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(Tree(form), new object[] { new KeyEventArgs(Keys.F1) })),
+                ui.Message(),
                 Ready(form => Click(form, "menuExit")));
 
+            Assert.Equal("Cannot find the specified file", ui.Messages[1]);
             Assert.Equal(70, Settings.Default.Threshold);
             Assert.Equal("The Renlatec Categorizer service is connected.", about);
             Assert.Equal("Version 1.2.0.0", version);

@@ -125,7 +125,7 @@ namespace ClientCategorizer
             foreach (Control i in c.Controls)
             {
                 i.KeyDown += handler;
-                AddEventRecourse(i, handler, currentDepth + 1, maxDepth);
+                AddEventRecourse(i, handler, currentDepth++, maxDepth);
             }
         }
 
