@@ -72,7 +72,7 @@ namespace ClientCategorizer
             this.buttonYes.Name = "buttonYes";
             this.buttonYes.Size = new System.Drawing.Size(75, 23);
             this.buttonYes.TabIndex = 3;
-            this.buttonYes.Text = "&No";
+            this.buttonYes.Text = "&Yes";
             this.buttonYes.UseVisualStyleBackColor = true;
             // 
             // buttonNoOrOK
